@@ -1,0 +1,11 @@
+namespace TellaLin.Dao.Settings
+{
+    public enum TpPrecision
+    {
+        Undefined,
+        Second,
+        Minute,
+        Quarter,
+        UserDefined,
+    }
+}

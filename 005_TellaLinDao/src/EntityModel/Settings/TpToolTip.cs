@@ -1,0 +1,11 @@
+namespace TellaLin.Dao.Settings
+{
+    public enum TpToolTip
+    {
+        Undefined,
+        DontShow,
+        ShowOnClick,
+        ShowOnMouseOver, 
+        ShowAlways
+    }
+}

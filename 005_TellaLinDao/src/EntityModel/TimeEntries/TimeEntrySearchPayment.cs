@@ -1,0 +1,9 @@
+namespace TellaLin.Dao.TimeEntries
+{
+    public enum TimeEntrySearchPayment
+    {
+        SearchAllEntries,
+        PaidEntries,
+        NonPaidEntries
+    } ;
+}

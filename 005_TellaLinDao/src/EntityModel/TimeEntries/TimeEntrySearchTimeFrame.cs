@@ -1,0 +1,17 @@
+namespace TellaLin.Dao.TimeEntries
+{
+    public enum TimeEntrySearchTimeFrame
+    {
+        AllEntries,
+        UserDefined,
+        CurrentWeek,
+        CurrentMonth,
+        CurrentYear,
+        PreviousWeek,
+        PreviousMonth,
+        PreviousYear,
+        Last30Days,
+        Last3Month, 
+        Last6Month
+    };
+}

@@ -12,6 +12,7 @@ namespace TellaLin.Dao.TimeEntries
         PreviousYear,
         Last30Days,
         Last3Month, 
-        Last6Month
+        Last6Month,
+        Undefined
     };
 }

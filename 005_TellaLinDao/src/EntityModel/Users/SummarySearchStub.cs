@@ -15,6 +15,7 @@ namespace TellaLin.Dao.Users
         private List<Guid> filterUsers;
         private DateTime startReporting;
         private DateTime endReporting;
+        private Guid userId;
 
         public UserFiltering UserFiltering {
             get { return userFiltering; }
@@ -39,6 +40,11 @@ namespace TellaLin.Dao.Users
         public DateTime EndReporting {
             get { return endReporting; }
             set { endReporting = value; }
+        }
+
+        public Guid UserId {
+            get { return userId; }
+            set { userId = value; }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using TellaLin.Dao.Core;
 
 namespace TellaLin.Dao.Users {
     [Serializable]

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using PrilaVia.Data.Util;
 using PrilaVia.Utils;
+using TellaLin.Dao.Core;
 using TellaLin.Dao.Settings;
 
 #endregion

@@ -35,5 +35,10 @@ namespace TellaLin.Dao.Users
 
         DateTime StartReporting { get; set; }
         DateTime EndReporting { get; set; }
+
+        /// <summary>
+        /// The user to report on when UserFiltering = CurrentUser.
+        /// </summary>
+        Guid UserId { get; set; }
     }
 }

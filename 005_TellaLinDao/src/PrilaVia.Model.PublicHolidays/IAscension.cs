@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Ascension Day
+    /// </summary>
+    public interface IAscension : IOfficialHoliday {
+    }
+}

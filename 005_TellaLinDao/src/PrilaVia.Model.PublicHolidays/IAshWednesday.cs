@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Ash Wednesday
+    /// </summary>
+    public interface IAshWednesday : IOfficialHoliday {
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Corpus Christi
+    /// </summary>
+    public interface ICorpusChristi : IOfficialHoliday {
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Easter Sunday
+    /// </summary>
+    public interface IEasterDay : IOfficialHoliday {
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Easter Monday
+    /// </summary>
+    public interface IEasterMonday : IOfficialHoliday {
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Good Friday
+    /// </summary>
+    public interface IGoodFriday : IOfficialHoliday {
+    }
+}

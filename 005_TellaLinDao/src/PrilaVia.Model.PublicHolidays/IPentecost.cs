@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Whit Sunday
+    /// </summary>
+    public interface IPentecost : IOfficialHoliday {
+    }
+}

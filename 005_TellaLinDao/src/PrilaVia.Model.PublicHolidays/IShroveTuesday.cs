@@ -1,0 +1,8 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+    /// <summary>
+    /// Shrove Tuesday
+    /// </summary>
+    public interface IShroveTuesday : IOfficialHoliday {
+    }
+}

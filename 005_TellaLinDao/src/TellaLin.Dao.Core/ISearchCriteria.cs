@@ -1,0 +1,8 @@
+namespace TellaLin.Dao.Core
+{
+    /// <summary>
+    /// Marks the criteria of a search.
+    /// </summary>
+    public interface ISearchCriteria {
+    }
+}

@@ -3,8 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/TellaLin.Tests.csproj -nologo -v q
-runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
-cmd=(mono "$runner/xunit.console.exe" bin/TellaLin.Tests.dll -parallel none "$@")
+# The runner runs from bin/, so that the programs' files (TellaLin.ini, TellaLin.log) are written there.
+cp -u ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/
+cmd=(mono bin/xunit.console.exe bin/TellaLin.Tests.dll -parallel none -noshadow "$@")
 [ -n "${DISPLAY:-}" ] || cmd=(xvfb-run -a "${cmd[@]}")
 rc=0
 "${cmd[@]}" | tee bin/test-output.txt || rc=$?

@@ -245,7 +245,7 @@ namespace TellaLin.Facade {
       /// Initializes a new instance of the SpringInside class.
       /// </summary>
       public SpringInside() {
-        IResource res = new FileSystemResource(this.StartUpPath + @"\factory.config");
+        IResource res = new FileSystemResource(Path.Combine(this.StartUpPath, "factory.config"));
         this.factory = new XmlObjectFactory(res);
       }
       #endregion
@@ -280,7 +280,7 @@ namespace TellaLin.Facade {
       /// <value>The start up path.</value>
       private string StartUpPath {
         get {
-          string path = Path.GetDirectoryName(this.GetType().Assembly.CodeBase);
+          string path = Path.GetDirectoryName(this.GetType().Assembly.Location);
           if(path.EndsWith(@"\bin")) 
             path = path.Substring(0, path.Length - 4);
 

@@ -55,7 +55,7 @@ namespace TellaLin.Business.Client
         {
             get
             {
-                Uri u=new Uri(Path.GetDirectoryName(GetType().Assembly.CodeBase));
+                Uri u=new Uri(Path.GetDirectoryName(GetType().Assembly.Location));
                 return u.LocalPath;
             }
         }
@@ -93,7 +93,7 @@ namespace TellaLin.Business.Client
             {
                 if (reader == null)
                 {
-                    reader = Localization.Singleton.GetReader(GetType().Assembly.GetName().Name);
+                    reader = PrilaVia.Utils.Localization.Singleton.GetReader(GetType().Assembly.GetName().Name);
                 }
                 return reader;
             }

@@ -26,7 +26,7 @@ namespace TellaLin.Business.Client
         public List<ICountry> GetDefaultHolidayDefinitions()
         {
             LogService.LogMethodInvocation(GetType(), "GetDefaultHolidayDefinitions");
-            return TellaLin.ClientFacade.ClientFactory.ClientHolidayService.GetHolidayDefinitionsFromXml(StartUpPath + @"\holidays\" + "Holidays.xml");
+            return TellaLin.ClientFacade.ClientFactory.ClientHolidayService.GetHolidayDefinitionsFromXml(System.IO.Path.Combine(StartUpPath, "holidays", "Holidays.xml"));
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace TellaLin.Business.Client
         public void SetDefaultHolidayDefinitions(List<ICountry> countryVOCollection)
         {
             LogService.LogMethodInvocation(GetType(), "SetDefaultHolidayDefinitions");
-            TellaLin.ClientFacade.ClientFactory.ClientHolidayService.SetHolidayDefinitionsToXml(StartUpPath + @"\holidays\" + "Holidays.xml", countryVOCollection);
+            TellaLin.ClientFacade.ClientFactory.ClientHolidayService.SetHolidayDefinitionsToXml(System.IO.Path.Combine(StartUpPath, "holidays", "Holidays.xml"), countryVOCollection);
         }
 
         /// <summary>

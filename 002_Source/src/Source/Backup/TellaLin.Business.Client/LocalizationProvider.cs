@@ -44,7 +44,7 @@ namespace TellaLin.Business.Client
             get
             {
                 List<ILanguage> collection;
-                XmlPersister persister = new XmlPersister(PRODUCT, StartUpPath + @"\Locale\" + "TellaLin.xml");
+                XmlPersister persister = new XmlPersister(PRODUCT, System.IO.Path.Combine(StartUpPath, "Locale", "TellaLin.xml"));
                 using (ObjectMapper objectMapper = new ObjectMapper(persister))
                 {
                     collection = new List<ILanguage>(new ListAdapter<ILanguage>(objectMapper.FlatSelect(typeof (Language),

@@ -46,7 +46,7 @@ namespace TellaLin.Business.Client.Registry
 			string lpReturnString = new string(' ', 1000);
 
 			// Get current location of the application
-			string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\";
+			string path = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar;
 
 			// Read string from .ini-file
 			GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnString, 999, path + "TellaLin.ini");
@@ -150,7 +150,7 @@ namespace TellaLin.Business.Client.Registry
 		protected void WriteString(string key, string keyValue)
 		{
 			// Get current location of the application
-			string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\";
+			string path = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar;
 
 			// Write string to .ini-file
 			WritePrivateProfileString(category, key, keyValue, path + "TellaLin.ini");

@@ -37,7 +37,7 @@ namespace TellaLin.Business.Client
                         line.Add(te.ProjectName);
                         break;
                     case TimeSheetColumn.Logon:
-                        if (te.Usage < TimeEntryUsage.Holiday)
+                        if (te.Usage < TimeEntryType.Leave)
                         {
                             line.Add(te.LogonTime.ToShortTimeString());
                         }
@@ -47,7 +47,7 @@ namespace TellaLin.Business.Client
                         }
                         break;
                     case TimeSheetColumn.Logoff:
-                        if (te.Usage < TimeEntryUsage.Holiday)
+                        if (te.Usage < TimeEntryType.Leave)
                         {
                             if (!TypeHelper.IsEmpty(te.LogoffTime))
                                 line.Add(te.LogoffTime.ToShortTimeString());

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
 using System.IO;
 using System.Threading;
 using TellaLin.Dao;
@@ -30,6 +32,27 @@ namespace TellaLin.Tests
 
     public static void Login(IUser user) {
       Thread.CurrentPrincipal = new TellaLinPrincipal(user, new TellaLinIdentity(user));
+    }
+
+    /// <summary>
+    /// Inserts a row as the program's other parts would (time entries, licences), straight through ODBC.
+    /// </summary>
+    public Guid Insert(string table, params object[] columnsAndValues) {
+      Guid id = Guid.NewGuid();
+      using (OdbcConnection odbc = new OdbcConnection("Driver={SQLite3};Database=" + Connection.DatabaseFile)) {
+        odbc.Open();
+        OdbcCommand command = odbc.CreateCommand();
+        List<string> columns = new List<string> { "Id" };
+        command.Parameters.Add(new OdbcParameter("Id", id.ToString()));
+        for (int i = 0; i < columnsAndValues.Length; i += 2) {
+          object value = columnsAndValues[i + 1];
+          columns.Add((string)columnsAndValues[i]);
+          command.Parameters.Add(new OdbcParameter("p" + i, value is Guid ? value.ToString() : value is bool ? (object)((bool)value ? 1 : 0) : value is Enum ? (int)value : value));
+        }
+        command.CommandText = "INSERT INTO " + table + " (" + string.Join(", ", columns.ToArray()) + ") VALUES (" + string.Join(", ", columns.ConvertAll(c => "?").ToArray()) + ")";
+        command.ExecuteNonQuery();
+      }
+      return id;
     }
 
     public void Dispose() {

@@ -2,7 +2,3 @@
 namespace PrilaVia.Model.ProgramResources
 {
 }
-
-namespace PrilaVia.Windows
-{
-}

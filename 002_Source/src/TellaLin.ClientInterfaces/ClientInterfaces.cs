@@ -108,5 +108,10 @@ namespace TellaLin.ClientInterfaces.ConfigurationProvider
         void SaveRegTpClientSettings(IRegTpClientSettings settings);
         IRegTpStudioSettings LoadRegTpStudioSettings();
         void SaveRegTpStudioSettings(IRegTpStudioSettings settings);
+
+        /// <summary>
+        /// The logon name of this computer's user in the database: trimmed, blanks as '_', lower case.
+        /// </summary>
+        string GetLogonName(ITellaLinConnection connection);
     }
 }

@@ -153,20 +153,20 @@ namespace TellaLin.Flow.OpenDatabase
         private void ChooseDatabase_OnInitControl()
         {
             ITellaLinConnection first = ClientFactory.TpClientGuiProvider.GetDefaultConnection();
-            if (first.TpDatabaseType == TpDatabaseType.MSAccess)
+            if (first.TpDatabaseType == TpDatabaseType.Access)
             {
                 BtnAccess.Checked = true;
                 this.AccessDatabaseInputFields.SetData(first.DatabaseFile, first.Password);
             }
 
-            if (first.TpDatabaseType == TpDatabaseType.MSSql || first.TpDatabaseType == TpDatabaseType.LocalDB)
+            if (first.TpDatabaseType == TpDatabaseType.SqlServer || first.TpDatabaseType == TpDatabaseType.SqlServer2000)
             {
                 BtnSQLServer.Checked = true;
                 this.SqlDatabaseInputFields.SetData(first.TrustedConnection, first.DatabaseName, first.ServerName,
                                                     first.UserName, first.Password);
             }
 
-            if (first.TpDatabaseType == TpDatabaseType.IntegratedWebSeviceDB)
+            if (first.TpDatabaseType == TpDatabaseType.WebService)
             {
                 BtnWebService.Checked = true;
                 this.WebServiceInputFields.SetData(first);

@@ -25,7 +25,7 @@ namespace TellaLin.Flow.CreateDatabase
             InitializeComponent();
 
             // Setting the default-path to the opened database
-            this.AccessDatabaseInputFields.Database = this.StartUpPath + "\\TellaLin.mdb";
+            this.AccessDatabaseInputFields.Database = Path.Combine(this.StartUpPath, "TellaLin.mdb");
 
             SqlDatabaseInputFields.DbmsMustExists =
             AccessDatabaseInputFields.DbmsMustExists = false;
@@ -42,7 +42,7 @@ namespace TellaLin.Flow.CreateDatabase
         {
             get
             {
-                Uri p = new Uri(Path.GetDirectoryName(GetType().Assembly.CodeBase));
+                Uri p = new Uri(Path.GetDirectoryName(GetType().Assembly.Location));
                 return p.LocalPath;
             }
         }

@@ -36,9 +36,9 @@ namespace TellaLin.Flow.WebUpdate
 
 			this.chkCheckFor.Items.Clear();
 
-			this.chkCheckFor.Items.Add(this.Reader.GetRegisteredString(this, WebUpdateCheckEnum.All));
 			this.chkCheckFor.Items.Add(this.Reader.GetRegisteredString(this, WebUpdateCheckEnum.Stable));
 			this.chkCheckFor.Items.Add(this.Reader.GetRegisteredString(this, WebUpdateCheckEnum.ReleaseCandidate));
+			this.chkCheckFor.Items.Add(this.Reader.GetRegisteredString(this, WebUpdateCheckEnum.All));
 
 			IRegWebUpdate data = ClientFactory.WebUpdateService.LoadWebUpdateSettings();
 

@@ -91,6 +91,11 @@ namespace TellaLin.Business.Client
             clientSettings.Save();
         }
 
+        public string GetLogonName(ITellaLinConnection connection)
+        {
+            return System.Environment.UserName.Trim().Replace(' ', '_').ToLower();
+        }
+
         #endregion
     }
 }

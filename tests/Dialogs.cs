@@ -81,6 +81,20 @@ namespace TellaLin.Tests
       return condition();
     }
 
+    /// <summary>
+    /// The controls of a type below a control, in the order they were added.
+    /// </summary>
+    public static List<T> All<T>(Control parent) where T : Control {
+      List<T> found = new List<T>();
+      foreach (Control child in parent.Controls) {
+        if (child is T) {
+          found.Add((T)child);
+        }
+        found.AddRange(All<T>(child));
+      }
+      return found;
+    }
+
     public void Dispose() {
       timer.Dispose();
     }

@@ -4,6 +4,7 @@ namespace TellaLin.Flow
     using PrilaVia.Windows;
     using TellaLin.ClientFacade;
     using TellaLin.Facade;
+    using TellaLin.Flow.AddUserProfile;
     using TellaLin.Flow.CreateDatabase;
     using TellaLin.Flow.OpenDatabase;
     using TellaLin.Flow.UpdateDatabase;
@@ -14,7 +15,7 @@ namespace TellaLin.Flow
     /// </summary>
     public static class AssistentFlows
     {
-        public static readonly string[] Names = { "create", "open", "validate", "update" };
+        public static readonly string[] Names = { "create", "open", "validate", "update", "adduser" };
 
         public static AssistentForm Create(string flow)
         {
@@ -26,6 +27,8 @@ namespace TellaLin.Flow
                     return new AssistentForm("Open a TellaLin database", new WelcomeControl(), Factory.DatabaseProvider.CreateConnection());
                 case "validate":
                     return new AssistentForm("Validate the TellaLin database", new ValidateDatabaseControl(), ClientFactory.TpClientGuiProvider.GetDefaultConnection());
+                case "adduser":
+                    return new AssistentForm("Add a user profile", new AddUserProfileControl(), ClientFactory.TpClientGuiProvider.GetDefaultConnection());
                 case "update":
                     return new AssistentForm("TellaLin web update", new CheckForUpdatesControl(), null);
                 default:

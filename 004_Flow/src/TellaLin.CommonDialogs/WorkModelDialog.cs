@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows.Forms;
+using PrilaVia.Utils;
+using TellaLin.CommonDialogs.Common.Controls;
+using TellaLin.Dao;
+using TellaLin.Dao.Users;
+
+namespace TellaLin.CommonDialogs
+{
+    /// <summary>
+    /// Edits the work models of a user: each is valid from its date on and defines the workdays of a week.
+    /// OK writes the models into the user.
+    /// </summary>
+    public class WorkModelDialog : Form
+    {
+        private static readonly DayOfWeek[] Week = { DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday, DayOfWeek.Saturday, DayOfWeek.Sunday };
+
+        private readonly IUser user;
+        private readonly List<IWorkModel> models = new List<IWorkModel>();
+        private readonly ListBox lstModels = new ListBox();
+        private readonly DateTimePicker dtpValidSince = new DateTimePicker();
+        private readonly NumericUpDown numWorkdaysPerWeek = FieldLayout.Number(7, 0);
+        private readonly NumericUpDown numHoursPerWeek = FieldLayout.Number(168, 2);
+        private readonly DataGridView grdWorkdays = new DataGridView();
+        private IWorkModel shown;
+
+        public WorkModelDialog(ITellaLinConnection connection, IUser userParameter)
+        {
+            this.user = userParameter;
+            foreach (IWorkModel model in user.WorkModels)
+            {
+                this.models.Add(model.Clone<WorkModelStub, IWorkModel>());
+            }
+            InitializeComponent();
+            this.lstModels.SelectedIndexChanged += delegate { Show(this.lstModels.SelectedItem as IWorkModel); };
+            ListModels(this.models.Count > 0 ? this.models[0] : null);
+        }
+
+        /// <summary>
+        /// Adds a work model valid from the chosen date, with the workdays of the model shown.
+        /// </summary>
+        public void AddWorkModel()
+        {
+            TakeShown();
+            IWorkModel model = this.shown != null ? this.shown.Clone<WorkModelStub, IWorkModel>() : new WorkModelStub();
+            model.Id = Guid.NewGuid();
+            model.ValidSince = this.dtpValidSince.Value.Date;
+            this.models.Add(model);
+            ListModels(model);
+        }
+
+        private void ListModels(IWorkModel select)
+        {
+            this.models.Sort((a, b) => a.ValidSince.CompareTo(b.ValidSince));
+            this.lstModels.Items.Clear();
+            foreach (IWorkModel model in this.models)
+            {
+                this.lstModels.Items.Add(model);
+            }
+            this.lstModels.SelectedItem = select;
+        }
+
+        private new void Show(IWorkModel model)
+        {
+            TakeShown();
+            this.shown = model;
+            this.grdWorkdays.Rows.Clear();
+            if (model == null)
+            {
+                return;
+            }
+            this.numWorkdaysPerWeek.Value = model.WorkdaysPerWeek;
+            this.numHoursPerWeek.Value = (decimal)model.HoursPerWeek;
+            foreach (DayOfWeek day in Week)
+            {
+                IWorkday workday = Day(model, day) ?? new WorkdayStub();
+                this.grdWorkdays.Rows.Add(CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(day), workday.HasToWork, Time(workday.BeginOfWork),
+                                          Time(workday.EndOfWork), Time(workday.BeginOfBreak), Time(workday.EndOfBreak), workday.EstimatedWorkTime);
+            }
+        }
+
+        /// <summary>
+        /// Writes the values shown back into their work model.
+        /// </summary>
+        private void TakeShown()
+        {
+            if (this.shown == null)
+            {
+                return;
+            }
+            this.grdWorkdays.EndEdit();
+            this.shown.WorkdaysPerWeek = (int)this.numWorkdaysPerWeek.Value;
+            this.shown.HoursPerWeek = (double)this.numHoursPerWeek.Value;
+            for (int i = 0; i < Week.Length; i++)
+            {
+                DataGridViewCellCollection cells = this.grdWorkdays.Rows[i].Cells;
+                IWorkday workday = new WorkdayStub();
+                workday.HasToWork = Convert.ToBoolean(cells[1].Value);
+                workday.BeginOfWork = Time(cells[2].Value);
+                workday.EndOfWork = Time(cells[3].Value);
+                workday.BeginOfBreak = Time(cells[4].Value);
+                workday.EndOfBreak = Time(cells[5].Value);
+                workday.IsTimeFrameDefined = workday.EndOfWork > workday.BeginOfWork;
+                workday.IsBreakDefined = workday.EndOfBreak > workday.BeginOfBreak;
+                workday.EstimatedWorkTime = Convert.ToDouble(cells[6].Value, CultureInfo.CurrentCulture);
+                SetDay(this.shown, Week[i], workday);
+            }
+        }
+
+        private void OnOk()
+        {
+            TakeShown();
+            this.user.WorkModels = this.models;
+            if (this.models.Count > 0)
+            {
+                this.user.DefaultWorkModel = this.models[0];
+            }
+            DialogResult = DialogResult.OK;
+        }
+
+        private static string Time(DateTime time)
+        {
+            return time.ToString("HH:mm");
+        }
+
+        private static DateTime Time(object text)
+        {
+            return DateTime.MinValue.Add(TimeSpan.Parse(Convert.ToString(text)));
+        }
+
+        private static IWorkday Day(IWorkModel model, DayOfWeek day)
+        {
+            IWorkday[] days = { model.Sunday, model.Monday, model.Tuesday, model.Wednesday, model.Thursday, model.Friday, model.Saturday };
+            return days[(int)day];
+        }
+
+        private static void SetDay(IWorkModel model, DayOfWeek day, IWorkday workday)
+        {
+            switch (day)
+            {
+                case DayOfWeek.Monday: model.Monday = workday; break;
+                case DayOfWeek.Tuesday: model.Tuesday = workday; break;
+                case DayOfWeek.Wednesday: model.Wednesday = workday; break;
+                case DayOfWeek.Thursday: model.Thursday = workday; break;
+                case DayOfWeek.Friday: model.Friday = workday; break;
+                case DayOfWeek.Saturday: model.Saturday = workday; break;
+                case DayOfWeek.Sunday: model.Sunday = workday; break;
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            Button cmdAdd = new Button();
+            Button cmdOk = new Button();
+            Button cmdCancel = new Button();
+            cmdAdd.Text = "Add";
+            cmdAdd.Click += delegate { AddWorkModel(); };
+            cmdOk.Text = "OK";
+            cmdOk.Click += delegate { OnOk(); };
+            cmdCancel.Text = "Cancel";
+            cmdCancel.DialogResult = DialogResult.Cancel;
+            this.lstModels.DisplayMember = "DisplayName";
+            this.lstModels.Height = 80;
+            this.dtpValidSince.Format = DateTimePickerFormat.Short;
+            this.dtpValidSince.Width = 110;
+            this.grdWorkdays.AllowUserToAddRows = this.grdWorkdays.AllowUserToDeleteRows = false;
+            this.grdWorkdays.RowHeadersVisible = false;
+            this.grdWorkdays.Height = 200;
+            this.grdWorkdays.Width = 600;
+            this.grdWorkdays.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Day", ReadOnly = true });
+            this.grdWorkdays.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Has to work" });
+            foreach (string header in new string[] { "Begin of work", "End of work", "Begin of break", "End of break", "Estimated hours" })
+            {
+                this.grdWorkdays.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = header, Width = 80 });
+            }
+            FlowLayoutPanel add = new FlowLayoutPanel { AutoSize = true };
+            add.Controls.AddRange(new Control[] { this.dtpValidSince, cmdAdd });
+            FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
+            buttons.Controls.AddRange(new Control[] { cmdOk, cmdCancel });
+            FieldLayout.Build(this, "Work models", this.lstModels, "New model valid since", add, "Workdays per week", this.numWorkdaysPerWeek,
+                              "Hours per week", this.numHoursPerWeek, null, this.grdWorkdays, null, buttons);
+            this.AcceptButton = cmdOk;
+            this.CancelButton = cmdCancel;
+            this.AutoSize = true;
+            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Working time model";
+        }
+    }
+}

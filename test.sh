@@ -5,7 +5,7 @@ cd "$(dirname "$0")"
 dotnet build tests/TellaLin.Tests.csproj -nologo -v q
 # The runner runs from bin/, so that the programs' files (TellaLin.ini, TellaLin.log) are written there.
 cp -u ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* bin/
-cmd=(mono bin/xunit.console.exe bin/TellaLin.Tests.dll -parallel none -noshadow "$@")
+cmd=(timeout 1800 mono bin/xunit.console.exe bin/TellaLin.Tests.dll -parallel none -noshadow "$@")
 [ -n "${DISPLAY:-}" ] || cmd=(xvfb-run -a "${cmd[@]}")
 rc=0
 "${cmd[@]}" | tee bin/test-output.txt || rc=$?

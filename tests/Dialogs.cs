@@ -45,7 +45,8 @@ namespace TellaLin.Tests
           form.Close();
         } else if (Answer != null) {
           known.Add(form);
-          Answer(form);
+          Form dialog = form;
+          dialog.BeginInvoke(new MethodInvoker(() => Answer(dialog)));
         }
       }
     }

@@ -22,13 +22,28 @@ namespace TellaLin.Tests
     public TestDatabase(bool create) {
       Connection = new TellaLinConnection(Path.Combine(Path.GetTempPath(), "tellalin-" + Guid.NewGuid().ToString("N") + ".mdb"));
       if (create) {
-        Login(new UserStub { LogonName = "admin", Rights = UserRights.Admin });
+        Login(new UserStub { LogonName = AdminName, Rights = UserRights.Admin });
         Factory.DatabaseProvider.CreateDatabase(Connection);
         Factory.DatabaseProvider.PreFillDatabase(Connection, TellaLin.ClientFacade.ClientFactory.ClientHolidayService.GetDefaultHolidayDefinitions());
       }
     }
 
     public TellaLinConnection Connection { get; private set; }
+
+    /// <summary>
+    /// The logon name of this computer's user, the administrator of the database.
+    /// </summary>
+    public static string AdminName {
+      get { return TellaLin.ClientFacade.ClientFactory.TpClientGuiProvider.GetLogonName(null); }
+    }
+
+    /// <summary>
+    /// Gives the user a valid TellaLin licence of the database, as a purchase would.
+    /// </summary>
+    public void License(Guid userId) {
+      Guid license = Insert("TpApplicationLicense", "AppKey", "Tp", "ValidUntil", DateTime.Today.AddYears(1), "CountKeys", 5);
+      Insert("TpUserLicense", "UserId", userId, "AppKey", "Tp", "ApplicationLicenseId", license);
+    }
 
     public static void Login(IUser user) {
       Thread.CurrentPrincipal = new TellaLinPrincipal(user, new TellaLinIdentity(user));

@@ -20,7 +20,7 @@ namespace TellaLin.Tests.Facade
         Assert.Equal(12, integrity.Count);
         Assert.All(integrity, i => Assert.True(i.IsValid, i.TableName));
 
-        IUser admin = Factory.UserService.LoadUserByLogonName(db.Connection, "admin");
+        IUser admin = Factory.UserService.LoadUserByLogonName(db.Connection, TestDatabase.AdminName);
         Assert.Equal(UserRights.Admin, admin.Rights);
         Assert.Equal("Germany", Factory.HolidayService.GetCountryCollection(db.Connection)[0].Name);
       }

@@ -20,7 +20,8 @@ using TellaLin.UIDataModel.Settings;
 using TellaLin.Utils;
 using TellaLin.Xtras;
 using TellaLin.Business;
-using SDesigner=TellaLin.Business.Client.ClientFactory.TpClientGuiProvider;
+using TellaLin.Facade;
+using SDesigner=TellaLin.ClientFacade.ClientFactory;
 // ReSharper disable LocalizableElement
 
 
@@ -56,7 +57,7 @@ namespace TellaLin.Studio {
     #region Methods
 
     private void InitializeDefaultConnection() {
-      this.Connection = SDesigner.GetDefaultConnection();
+      this.Connection = SDesigner.TpClientGuiProvider.GetDefaultConnection();
       if (!IsConnected)
         Connection = TellaLinHelper.EstablishNewConnection(null, Connection);
     }
@@ -68,7 +69,7 @@ namespace TellaLin.Studio {
     public bool Initialize() {
       if (!InitialLoad())
         return false;
-      tpStudioSettings = SDesigner.LoadRegTpStudioSettings();
+      tpStudioSettings = SDesigner.TpClientGuiProvider.LoadRegTpStudioSettings();
 
       this.chkAnonymize.Checked = tpStudioSettings.AnonymizeUserInformations;
       this.chkPasswordProtection.Checked = !string.IsNullOrEmpty(tpStudioSettings.PasswordForClosing);
@@ -112,7 +113,7 @@ namespace TellaLin.Studio {
         return true;
       } catch (Exception e) {
         Connection = Factory.DatabaseProvider.CreateConnection();
-        ApplicationHelper.InitTellaLinPrincipal(Connection, SDesigner.GetLogonName(Connection));
+        ApplicationHelper.InitTellaLinPrincipal(Connection, SDesigner.TpClientGuiProvider.GetLogonName(Connection));
         ApplicationHelper.ShowException(this, null, e);
         Close();
         return false;
@@ -126,7 +127,7 @@ namespace TellaLin.Studio {
       if (!IsConnected)
         throw new DatabaseNotAvailableException();
       ApplicationHelper.InitTellaLinPrincipal(
-        Connection, SDesigner.GetLogonName(Connection));
+        Connection, SDesigner.TpClientGuiProvider.GetLogonName(Connection));
       Factory.DatabaseProvider.IsDatabaseValid(Connection);
 
       TellaLinHelper.CheckLicense(this, Connection,
@@ -137,13 +138,13 @@ namespace TellaLin.Studio {
         if (queryPasswordDialog.IsPasswordAssigned &&
             queryPasswordDialog.ShowDialog(this) != DialogResult.OK)
           ApplicationHelper.DowngradePrincipal(
-            UserRights.Undefined);
+            UserRights.None);
       }
       if (Thread.CurrentPrincipal.IsInRole("Admin")) {
         SetStudioContent();
       } else 
         throw new NoSufficientRightsException(
-          NoSufficientRightsException.WhatDoDo.ProceedWithCurrentRoles, UserRights.EquipmentAdmin);
+          NoSufficientRightsException.WhatDoDo.ProceedWithCurrentRoles, UserRights.Admin);
     }
 
 
@@ -366,7 +367,7 @@ namespace TellaLin.Studio {
           ApplicationHelper.ShowInformation(this, Reader, Resources.PasswordDoesNotMatch);
           return;
         }
-        SDesigner.SaveRegTpStudioSettings(tpStudioSettings);
+        SDesigner.TpClientGuiProvider.SaveRegTpStudioSettings(tpStudioSettings);
         SettingsChanged = false;
       } catch (Exception ex) {
         ApplicationHelper.ShowException(this, null, ex);

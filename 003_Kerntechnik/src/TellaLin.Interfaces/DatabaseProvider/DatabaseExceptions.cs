@@ -3,6 +3,17 @@ using System;
 namespace TellaLin.Interfaces.DatabaseProvider
 {
     /// <summary>
+    /// The program has no database that it can open.
+    /// </summary>
+    public class DatabaseNotAvailableException : Exception
+    {
+        public DatabaseNotAvailableException()
+            : base("No TellaLin database is available. Choose or create one with the database assistant.")
+        {
+        }
+    }
+
+    /// <summary>
     /// The database holds no TellaLin data.
     /// </summary>
     public class DatabaseNotInitializedException : Exception

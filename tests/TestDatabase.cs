@@ -70,7 +70,7 @@ namespace TellaLin.Tests
       return id;
     }
 
-    public void Dispose() {
+    public virtual void Dispose() {
       File.Delete(Connection.DatabaseFile);
     }
   }

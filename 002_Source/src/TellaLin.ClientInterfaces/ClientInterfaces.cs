@@ -115,3 +115,26 @@ namespace TellaLin.ClientInterfaces.ConfigurationProvider
         string GetLogonName(ITellaLinConnection connection);
     }
 }
+
+namespace TellaLin.ClientInterfaces.ReportService
+{
+    using System;
+    using Microsoft.Reporting.WinForms;
+    using TellaLin.UIDataModel.Reports;
+
+    /// <summary>
+    /// Lists, prepares and exports the reports of TellaLin.
+    /// </summary>
+    public interface IReportService
+    {
+        LocalReport CreateReport();
+        void InitializeReport(ITellaLinConnection connection, ReportElement reportElement, LocalReport report, Guid userId, ITimeEntryFilter filterCriteria);
+        void ExportToExcel(string excelFile, LocalReport report);
+        string GetReportName(ReportElement reportElement);
+
+        /// <summary>
+        /// The configured reports that the current principal may see.
+        /// </summary>
+        List<ReportElement> SearchReports();
+    }
+}

@@ -73,7 +73,7 @@ namespace TellaLin.Business.Client
                     case ReportType.MonthlyWorktimeOverviewPerUser:
                     case ReportType.PerformanceAndIncomeReview:
                         {
-                            ISummarySearch summarySearch = new SummarySearch();
+                            ISummarySearch summarySearch = new SummarySearchStub();
 
                             // Bestimmung der Benutzer bzgl. der Filterung
                             summarySearch.FilterUsers = new List<Guid>();
@@ -81,8 +81,8 @@ namespace TellaLin.Business.Client
                             foreach (IUser user in filterCriteria.FilteredUsers)
                                 summarySearch.FilterUsers.Add(user.Id);
                             summarySearch.UserFiltering = summarySearch.FilterUsers.Count == 0
-                                ? Thread.CurrentPrincipal.IsInRole("Admin") ? UserFiltering.AnalyzeAllUser : UserFiltering.AnalyzeCurrentUser
-                                : UserFiltering.AnalyzeFilteredUser;
+                                ? Thread.CurrentPrincipal.IsInRole("Admin") ? UserFiltering.AllUser : UserFiltering.CurrentUser
+                                : UserFiltering.SelfDefined;
 
                             // Bestimmung des Zeitraumes
                             summarySearch.StartReporting = TimeHelper.FirstDateInMonth(filterCriteria.LogonTime);
@@ -125,7 +125,7 @@ namespace TellaLin.Business.Client
 
                     if (range == null)
                     {
-                        range = new TimeEntryRangeProjection();
+                        range = new TimeEntryRangeProjectionStub();
                         range.UserId = id;
                         range.LogonTime = filterCriteria.LogonTime;
                         range.LogoffTime = filterCriteria.LogoffTime;

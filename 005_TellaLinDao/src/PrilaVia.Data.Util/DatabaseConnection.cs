@@ -1,4 +1,5 @@
 using System;
+using PrilaVia.Data;
 
 namespace PrilaVia.Data.Util
 {
@@ -6,16 +7,8 @@ namespace PrilaVia.Data.Util
   /// Holds the fields of a connection to a database.
   /// </summary>
   [Serializable]
-  public class DatabaseConnection
+  public class DatabaseConnection : ValueObject
   {
-    public Guid Id {
-      get { return id; }
-      set { id = value; }
-    }
-    public bool IsNew {
-      get { return isNew; }
-      set { isNew = value; }
-    }
     public double DatabaseVersion {
       get { return databaseVersion; }
       set { databaseVersion = value; }
@@ -61,8 +54,6 @@ namespace PrilaVia.Data.Util
       set { databaseType = value; }
     }
 
-    private Guid id = Guid.NewGuid();
-    private bool isNew = true;
     private double databaseVersion;
     private double physicalDatabaseVersion;
     private string databaseFile = "";

@@ -165,6 +165,10 @@ namespace TellaLin.Facade
       if (schema == null) {
         return new IntegrityInfo(Name, false, mismatches);
       }
+      // Some drivers (MariaDB's) give the size of text columns in bytes of the connection's character set:
+      // the Id column, 36 characters long, tells the bytes per character.
+      DataRow[] id = schema.Select("ColumnName = 'Id'");
+      int unit = id.Length == 0 ? 1 : Math.Max(1, Convert.ToInt32(id[0]["ColumnSize"]) / Columns[0].Size);
       foreach (Column column in Columns) {
         DataRow[] rows = schema.Select("ColumnName = '" + column.Name + "'");
         FieldIntegrity field = new FieldIntegrity(column.Name);
@@ -172,7 +176,7 @@ namespace TellaLin.Facade
           field.MissingField = true;
         } else {
           field.TypeFailure = (Type)rows[0]["DataType"] != column.StoredType;
-          int size = Convert.ToInt32(rows[0]["ColumnSize"]);
+          int size = Convert.ToInt32(rows[0]["ColumnSize"]) / unit;
           field.FieldIsLonger = column.Size > 0 && size > column.Size;
           field.FieldIsShorter = column.Size > 0 && size < column.Size;
           field.RequiredFailure = column.Required == Convert.ToBoolean(rows[0]["AllowDBNull"]);

@@ -135,6 +135,32 @@ namespace TellaLin.Tests.Studio
     }
 
     [Fact]
+    public void OpeningTheStudioOffersToSaveTheChangesFirst() {
+      using (TestDatabase db = LicensedDatabase())
+      using (Dialogs dialogs = new Dialogs()) {
+        IRegTpStudioSettings start = ClientFactory.TpClientGuiProvider.LoadRegTpStudioSettings();
+        start.PasswordForClosing = "";
+        ClientFactory.TpClientGuiProvider.SaveRegTpStudioSettings(start);
+        string shownTitle = null;
+        dialogs.Answer = dialog => {
+          shownTitle = Dialogs.All<Label>(dialog)[0].Text;
+          dialog.Close();
+        };
+        using (MainForm form = new MainForm()) {
+          Assert.True(form.Initialize());
+          form.Show();
+          Find<TextBox>(form, "txtTitleText").Text = "Saved first";
+          Leave(form, Find<TextBox>(form, "txtTitleText"));
+          Find<Button>(form, "cmdStart").PerformClick();
+          Assert.True(form.Visible);
+        }
+        Assert.Equal("The settings have changed. Save them before the Studio opens?", dialogs.Messages[0]);
+        Assert.Equal("Saved first", shownTitle);
+        Assert.Equal("Saved first", ClientFactory.TpClientGuiProvider.LoadRegTpStudioSettings().TitleText);
+      }
+    }
+
+    [Fact]
     public void StudioWindowShowsTheUsersAndAsksTheClosingPassword() {
       using (TestDatabase db = LicensedDatabase())
       using (Dialogs dialogs = new Dialogs()) {

@@ -85,6 +85,9 @@ namespace TellaLin.Tests.Reports
         Assert.Equal(8, may.Sick);
         Assert.Equal(8.5 + 8 + 8 - 152, may.Overtime);
         Assert.Equal(2 + may.Overtime, may.TotalOvertime);
+        ISummary april = Factory.SummaryService.LoadSummary(db.Connection, db.Anna.Id, 4, 2024);
+        Assert.Equal(0, april.EstimatedWorktime);
+        Assert.Equal(2, april.TotalOvertime);
 
         List<ISummary> summaries = Factory.SummaryService.SearchSummaries(db.Connection, new SummarySearchStub {
           UserFiltering = UserFiltering.SelfDefined, FilterUsers = new List<Guid> { db.Anna.Id },

@@ -11,8 +11,8 @@ namespace TellaLin.Facade
   /// <summary>
   /// Sums the time entries of the users per month and per day. The estimated work time of a day is that of its
   /// workday when the user has to work and it is no official holiday of the user's country or district; overtime is
-  /// work + driving + leave + sick time less the estimated work time; the total overtime runs on from the user's
-  /// previous overtime through every month since the user's first entry; leave and sick days of the year are summed
+  /// work + driving + leave + sick time less the estimated work time; the recording starts in the month of the user's
+  /// first entry (no work time is estimated before), and the total overtime runs on from the user's previous overtime; leave and sick days of the year are summed
   /// from January; the remaining leave of the year is the annual vacation plus the remaining leave less the leave days of the year.
   /// </summary>
   public class SummaryService : ISummaryService, ISummaryServiceCache
@@ -144,9 +144,12 @@ namespace TellaLin.Facade
 
       public readonly DateTime FirstEntry;
 
+      /// <summary>
+      /// The work time estimated for the date: none before the month of the user's first entry.
+      /// </summary>
       public double Estimated(DateTime date) {
         IWorkday workday;
-        if (!workdays.TryGetValue(date, out workday) || workday == null || !workday.HasToWork) {
+        if (date < new DateTime(FirstEntry.Year, FirstEntry.Month, 1) || !workdays.TryGetValue(date, out workday) || workday == null || !workday.HasToWork) {
           return 0;
         }
         foreach (IOfficialHoliday holiday in holidays) {

@@ -76,9 +76,8 @@ namespace TellaLin.Facade
     private static List<ISummary> Months(ITellaLinConnection connection, IUser user, DateTime start, DateTime end) {
       start = new DateTime(start.Year, start.Month, 1);
       end = new DateTime(end.Year, end.Month, 1);
-      Calendar calendar = new Calendar(connection, user, DateTime.MinValue, end.AddMonths(1).AddDays(-1));
-      DateTime first = calendar.FirstEntry < start ? new DateTime(calendar.FirstEntry.Year, calendar.FirstEntry.Month, 1) : start;
-      calendar = new Calendar(connection, user, first, end.AddMonths(1).AddDays(-1));
+      Calendar calendar = new Calendar(connection, user, start, end.AddMonths(1).AddDays(-1));
+      DateTime first = calendar.RecordingStart < start ? calendar.RecordingStart : start;
       List<ISummary> summaries = new List<ISummary>();
       double totalOvertime = user.PreviousOvertime, leaveInYear = 0, sickInYear = 0;
       for (DateTime month = first; month <= end; month = month.AddMonths(1)) {
@@ -123,15 +122,17 @@ namespace TellaLin.Facade
     private class Calendar
     {
       private readonly List<ITimeEntry> entries;
-      private readonly Dictionary<DateTime, IWorkday> workdays = new Dictionary<DateTime, IWorkday>();
+      private readonly Dictionary<DateTime, IWorkday> workdays;
       private readonly List<IOfficialHoliday> holidays = new List<IOfficialHoliday>();
 
+      /// <summary>
+      /// The user's entries up to <paramref name="to"/>, and the workdays from <paramref name="from"/>
+      /// (or the start of the recording, when that is earlier) to <paramref name="to"/>.
+      /// </summary>
       public Calendar(ITellaLinConnection connection, IUser user, DateTime from, DateTime to) {
         entries = Factory.TimeEntryService.SearchTimeEntries(connection, new TimeEntryFilterStub { UserId = user.Id, LogoffTime = to });
-        FirstEntry = entries.Count > 0 ? entries[0].LogonTime.Date : DateTime.MaxValue;
-        if (from > DateTime.MinValue) {
-          workdays = Factory.WorkModelService.GetWorkDayModels(connection, user.Id, from, to);
-        }
+        RecordingStart = entries.Count > 0 ? new DateTime(entries[0].LogonTime.Year, entries[0].LogonTime.Month, 1) : DateTime.MaxValue;
+        workdays = Factory.WorkModelService.GetWorkDayModels(connection, user.Id, RecordingStart < from ? RecordingStart : from, to);
         ICountry country = Factory.HolidayService.GetCountryCollection(connection).Find(c => c.Id == user.DefaultCountryId);
         if (country != null) {
           holidays.AddRange(country.OfficialHolidays);
@@ -142,14 +143,17 @@ namespace TellaLin.Facade
         }
       }
 
-      public readonly DateTime FirstEntry;
+      /// <summary>
+      /// The first day of the month of the user's first entry.
+      /// </summary>
+      public readonly DateTime RecordingStart;
 
       /// <summary>
       /// The work time estimated for the date: none before the month of the user's first entry.
       /// </summary>
       public double Estimated(DateTime date) {
         IWorkday workday;
-        if (date < new DateTime(FirstEntry.Year, FirstEntry.Month, 1) || !workdays.TryGetValue(date, out workday) || workday == null || !workday.HasToWork) {
+        if (date < RecordingStart || !workdays.TryGetValue(date, out workday) || workday == null || !workday.HasToWork) {
           return 0;
         }
         foreach (IOfficialHoliday holiday in holidays) {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using PrilaVia.Data.Repository;
+using PrilaVia.Utils;
 using TellaLin.Dao.Licensing;
 using TellaLin.Dao.Projects;
 using TellaLin.Dao.Settings;
@@ -70,10 +71,11 @@ namespace TellaLin.Facade
     public Table(string name, Type entity, params Column[] columns) {
       Name = name;
       this.entity = entity;
+      entityProperties = entity == null ? new List<PropertyInfo>() : new List<PropertyInfo>(ObjectHelper.GetProperties(entity));
       Columns.Add(new Column("Id", typeof(Guid), true));
       Columns.AddRange(columns);
       if (entity != null) {
-        foreach (PropertyInfo property in Properties(entity)) {
+        foreach (PropertyInfo property in entityProperties) {
           Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
           if (property.Name != "Id" && property.Name != "IsNew" && property.CanWrite && property.GetIndexParameters().Length == 0
               && (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(Guid) || type == typeof(DateTime))
@@ -87,6 +89,7 @@ namespace TellaLin.Facade
     public readonly string Name;
     public readonly List<Column> Columns = new List<Column>();
     private readonly Type entity;
+    private readonly List<PropertyInfo> entityProperties;
 
     public string CreateSql {
       get { return "CREATE TABLE `" + Name + "` (" + string.Join(", ", Columns.ConvertAll(c => c.Definition).ToArray()) + ", PRIMARY KEY (`Id`))"; }
@@ -198,22 +201,13 @@ namespace TellaLin.Facade
 
     private PropertyInfo Property(object item, string name) {
       if (entity != null && entity.IsInstanceOfType(item)) {
-        foreach (PropertyInfo property in Properties(entity)) {
-          if (property.Name == name) {
-            return property;
-          }
+        PropertyInfo property = entityProperties.Find(p => p.Name == name);
+        if (property != null) {
+          return property;
         }
       }
       PropertyInfo own = item.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
       return own != null && own.CanWrite && own.GetIndexParameters().Length == 0 ? own : null;
-    }
-
-    private static IEnumerable<PropertyInfo> Properties(Type type) {
-      List<PropertyInfo> properties = new List<PropertyInfo>(type.GetProperties());
-      foreach (Type inherited in type.GetInterfaces()) {
-        properties.AddRange(inherited.GetProperties());
-      }
-      return properties;
     }
   }
 

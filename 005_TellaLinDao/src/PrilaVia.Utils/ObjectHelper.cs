@@ -51,7 +51,10 @@ namespace PrilaVia.Utils
       return result;
     }
 
-    private static IEnumerable<PropertyInfo> GetProperties(Type type) {
+    /// <summary>
+    /// The properties of a type; for an interface also those of the interfaces it extends.
+    /// </summary>
+    internal static IEnumerable<PropertyInfo> GetProperties(Type type) {
       List<PropertyInfo> properties = new List<PropertyInfo>(type.GetProperties());
       if (type.IsInterface) {
         foreach (Type inherited in type.GetInterfaces()) {

@@ -52,10 +52,10 @@ namespace TellaLin.Facade
         List<IWorkModel> models = user.WorkModels.Count > 0 || user.DefaultWorkModel == null ? user.WorkModels : new List<IWorkModel> { user.DefaultWorkModel };
         foreach (IWorkModel model in models) {
           Schema.WorkModel.Insert(session, model, new Dictionary<string, object> { { "UserId", user.Id } });
-          IWorkday[] days = { model.Sunday, model.Monday, model.Tuesday, model.Wednesday, model.Thursday, model.Friday, model.Saturday };
-          for (int i = 0; i < days.Length; i++) {
-            if (days[i] != null) {
-              Schema.Workday.Insert(session, days[i], new Dictionary<string, object> { { "Id", Guid.NewGuid() }, { "WorkModelId", model.Id }, { "DayOfWeek", (DayOfWeek)i } });
+          foreach (DayOfWeek day in Enum.GetValues(typeof(DayOfWeek))) {
+            IWorkday workday = WorkModelDays.Get(model, day);
+            if (workday != null) {
+              Schema.Workday.Insert(session, workday, new Dictionary<string, object> { { "Id", Guid.NewGuid() }, { "WorkModelId", model.Id }, { "DayOfWeek", day } });
             }
           }
         }
@@ -86,8 +86,7 @@ namespace TellaLin.Facade
       for (DateTime date = from.Date; date <= to.Date; date = date.AddDays(1)) {
         IWorkModel valid = user.WorkModels.FindLast(m => m.ValidSince <= date);
         if (valid != null) {
-          IWorkday[] days = { valid.Sunday, valid.Monday, valid.Tuesday, valid.Wednesday, valid.Thursday, valid.Friday, valid.Saturday };
-          result[date] = days[(int)date.DayOfWeek];
+          result[date] = WorkModelDays.Get(valid, date.DayOfWeek);
         }
       }
       return result;
@@ -102,16 +101,7 @@ namespace TellaLin.Facade
           foreach (Dictionary<string, object> modelRow in Schema.WorkModel.Select(session, "`UserId` = ?", user.Id)) {
             IWorkModel model = Schema.WorkModel.Read<WorkModelStub>(modelRow);
             foreach (Dictionary<string, object> dayRow in Schema.Workday.Select(session, "`WorkModelId` = ?", model.Id)) {
-              IWorkday day = Schema.Workday.Read<WorkdayStub>(dayRow);
-              switch ((DayOfWeek)Schema.Workday.Value(dayRow, "DayOfWeek")) {
-                case DayOfWeek.Monday: model.Monday = day; break;
-                case DayOfWeek.Tuesday: model.Tuesday = day; break;
-                case DayOfWeek.Wednesday: model.Wednesday = day; break;
-                case DayOfWeek.Thursday: model.Thursday = day; break;
-                case DayOfWeek.Friday: model.Friday = day; break;
-                case DayOfWeek.Saturday: model.Saturday = day; break;
-                case DayOfWeek.Sunday: model.Sunday = day; break;
-              }
+              WorkModelDays.Set(model, (DayOfWeek)Schema.Workday.Value(dayRow, "DayOfWeek"), Schema.Workday.Read<WorkdayStub>(dayRow));
             }
             models.Add(model);
           }

@@ -28,16 +28,7 @@ namespace TellaLin.CommonDialogs
             cmdCancel.DialogResult = DialogResult.Cancel;
             this.txtPassword.UseSystemPasswordChar = true;
             this.txtPassword.Width = 200;
-            FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { cmdOk, cmdCancel });
-            FieldLayout.Build(this, "Password of " + principal.Identity.Name, this.txtPassword, null, buttons);
-            this.AcceptButton = cmdOk;
-            this.CancelButton = cmdCancel;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "TellaLin";
+            FieldLayout.Build(this, "Password of " + principal.Identity.Name, this.txtPassword, null, FieldLayout.Dialog(this, "TellaLin", cmdOk, cmdCancel));
         }
 
         /// <summary>

@@ -40,6 +40,23 @@ namespace TellaLin.CommonDialogs.Common.Controls
             return table;
         }
 
+        /// <summary>
+        /// Makes the form a fixed dialog that OK and Cancel close; the panel holding both buttons is returned.
+        /// </summary>
+        public static FlowLayoutPanel Dialog(Form form, string text, Button ok, Button cancel)
+        {
+            form.AcceptButton = ok;
+            form.CancelButton = cancel;
+            form.AutoSize = true;
+            form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.Text = text;
+            FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
+            buttons.Controls.AddRange(new Control[] { ok, cancel });
+            return buttons;
+        }
+
         public static NumericUpDown Number(decimal maximum, int decimals)
         {
             NumericUpDown number = new NumericUpDown();

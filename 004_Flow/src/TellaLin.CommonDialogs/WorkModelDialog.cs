@@ -75,7 +75,7 @@ namespace TellaLin.CommonDialogs
             this.numHoursPerWeek.Value = (decimal)model.HoursPerWeek;
             foreach (DayOfWeek day in Week)
             {
-                IWorkday workday = Day(model, day) ?? new WorkdayStub();
+                IWorkday workday = WorkModelDays.Get(model, day) ?? new WorkdayStub();
                 this.grdWorkdays.Rows.Add(CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(day), workday.HasToWork, Time(workday.BeginOfWork),
                                           Time(workday.EndOfWork), Time(workday.BeginOfBreak), Time(workday.EndOfBreak), workday.EstimatedWorkTime);
             }
@@ -105,7 +105,7 @@ namespace TellaLin.CommonDialogs
                 workday.IsTimeFrameDefined = workday.EndOfWork > workday.BeginOfWork;
                 workday.IsBreakDefined = workday.EndOfBreak > workday.BeginOfBreak;
                 workday.EstimatedWorkTime = Convert.ToDouble(cells[6].Value, CultureInfo.CurrentCulture);
-                SetDay(this.shown, Week[i], workday);
+                WorkModelDays.Set(this.shown, Week[i], workday);
             }
         }
 
@@ -128,26 +128,6 @@ namespace TellaLin.CommonDialogs
         private static DateTime Time(object text)
         {
             return DateTime.MinValue.Add(TimeSpan.Parse(Convert.ToString(text)));
-        }
-
-        private static IWorkday Day(IWorkModel model, DayOfWeek day)
-        {
-            IWorkday[] days = { model.Sunday, model.Monday, model.Tuesday, model.Wednesday, model.Thursday, model.Friday, model.Saturday };
-            return days[(int)day];
-        }
-
-        private static void SetDay(IWorkModel model, DayOfWeek day, IWorkday workday)
-        {
-            switch (day)
-            {
-                case DayOfWeek.Monday: model.Monday = workday; break;
-                case DayOfWeek.Tuesday: model.Tuesday = workday; break;
-                case DayOfWeek.Wednesday: model.Wednesday = workday; break;
-                case DayOfWeek.Thursday: model.Thursday = workday; break;
-                case DayOfWeek.Friday: model.Friday = workday; break;
-                case DayOfWeek.Saturday: model.Saturday = workday; break;
-                case DayOfWeek.Sunday: model.Sunday = workday; break;
-            }
         }
 
         private void InitializeComponent()
@@ -177,17 +157,9 @@ namespace TellaLin.CommonDialogs
             }
             FlowLayoutPanel add = new FlowLayoutPanel { AutoSize = true };
             add.Controls.AddRange(new Control[] { this.dtpValidSince, cmdAdd });
-            FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { cmdOk, cmdCancel });
+            FlowLayoutPanel buttons = FieldLayout.Dialog(this, "Working time model", cmdOk, cmdCancel);
             FieldLayout.Build(this, "Work models", this.lstModels, "New model valid since", add, "Workdays per week", this.numWorkdaysPerWeek,
                               "Hours per week", this.numHoursPerWeek, null, this.grdWorkdays, null, buttons);
-            this.AcceptButton = cmdOk;
-            this.CancelButton = cmdCancel;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Working time model";
         }
     }
 }

@@ -40,7 +40,6 @@ namespace Microsoft.Reporting.WinForms
   public class LocalReport
   {
     private readonly ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
-    private readonly List<string> trustedAssemblies = new List<string>();
     private readonly List<KeyValuePair<string, List<string>>> dataSets = new List<KeyValuePair<string, List<string>>>();
 
     public ReportDataSourceCollection DataSources {
@@ -48,10 +47,9 @@ namespace Microsoft.Reporting.WinForms
     }
 
     /// <summary>
-    /// Expressions of definitions may call the assembly; the stand-in evaluates no expressions and only records it.
+    /// Expressions of definitions may call the assembly; the stand-in evaluates no expressions, so there is nothing to do.
     /// </summary>
     public void AddTrustedCodeModuleInCurrentAppDomain(string assemblyName) {
-      trustedAssemblies.Add(assemblyName);
     }
 
     /// <summary>

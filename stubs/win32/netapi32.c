@@ -1,7 +1,8 @@
 /*
- * Stand-in for NetUserEnum and NetApiBufferFree of the Windows netapi32 library, which Mono on
- * Linux lacks: lists the login accounts of this machine (the users of /etc/passwd with a login shell)
- * as USER_INFO_0 records (level 0), each holding a pointer to the UTF-16 account name.
+ * Stand-in for NetUserEnum, NetGetDCName and NetApiBufferFree of the Windows netapi32 library, which
+ * Mono on Linux lacks: lists the login accounts of this machine (the users of /etc/passwd with a login
+ * shell) as USER_INFO_0 records (level 0), each holding a pointer to the UTF-16 account name. This
+ * machine belongs to no Windows domain, so no domain controller is ever found.
  */
 #include <pwd.h>
 #include <stdint.h>
@@ -12,6 +13,7 @@ typedef uint16_t wchar16;
 
 #define NERR_Success 0
 #define ERROR_INVALID_LEVEL 124
+#define NERR_DCNotFound 2453
 
 /* Whether the account can log in. */
 static int is_login_account(const struct passwd *pw)
@@ -56,6 +58,14 @@ unsigned int NetUserEnum(const wchar16 *servername, unsigned int level, unsigned
 	if (resume_handle)
 		*resume_handle = 0;
 	return NERR_Success;
+}
+
+unsigned int NetGetDCName(const wchar16 *servername, const wchar16 *domainname, void **bufptr)
+{
+	(void)servername;
+	(void)domainname;
+	*bufptr = NULL;
+	return NERR_DCNotFound;
 }
 
 unsigned int NetApiBufferFree(void *buffer)

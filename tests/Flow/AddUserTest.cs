@@ -43,11 +43,14 @@ namespace TellaLin.Tests.Flow
             Dialogs.All<DateTimePicker>(models)[0].Value = new DateTime(2025, 1, 1);
             models.AddWorkModel();
             Dialogs.All<NumericUpDown>(models)[1].Value = 30;
+            DataGridView days = Dialogs.All<DataGridView>(models)[0];
+            days.Rows[0].Cells[4].Value = days.Rows[0].Cells[5].Value = days.Rows[5].Cells[6].Value = "";
             ((Button)models.AcceptButton).PerformClick();
           };
           ((Button)contract.Controls.Find("cmdWorkTimeModel", true)[0]).PerformClick();
           assistent.Next();
 
+          Dialogs.All<DateTimePicker>(assistent.CurrentStep)[0].Value = DateTime.Today.AddHours(7.5);
           Dialogs.All<CheckBox>(assistent.CurrentStep)[1].Checked = true;
           Dialogs.All<NumericUpDown>(assistent.CurrentStep)[1].Value = 1.5m;
           assistent.Next();
@@ -72,6 +75,13 @@ namespace TellaLin.Tests.Flow
         Assert.Equal(new DateTime(2025, 1, 1), user.WorkModels[1].ValidSince);
         Assert.Equal(30, user.WorkModels[1].HoursPerWeek);
         Assert.Equal(8, user.WorkModels[1].Monday.EstimatedWorkTime);
+        Assert.False(user.WorkModels[1].Monday.IsBreakDefined);
+        Assert.Equal(0, user.WorkModels[1].Saturday.EstimatedWorkTime);
+
+        WorktimeSettingsControl worktime = new WorktimeSettingsControl();
+        worktime.Initialize(user);
+        worktime.TakeData();
+        Assert.Equal(new TimeSpan(7, 30, 0), user.DefaultBeginOfWork.TimeOfDay);
       }
     }
   }

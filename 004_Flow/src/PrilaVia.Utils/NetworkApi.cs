@@ -35,13 +35,22 @@ namespace PrilaVia.Utils
     [DllImport("netapi32.dll")]
     private static extern int NetApiBufferFree(IntPtr buffer);
 
+    [DllImport("netapi32.dll", CharSet = CharSet.Unicode)]
+    private static extern int NetGetDCName(string serverName, string domainName, out IntPtr buffer);
+
     /// <summary>
-    /// The logon accounts of the domain's computer (level 0 of NetUserEnum: the account names).
+    /// The logon accounts of the domain, from its domain controller, or of this computer when it
+    /// belongs to no domain (level 0 of NetUserEnum: the account names).
     /// </summary>
     public static IEnumerable<UserInfo> EnumerateWindowsLogons(string domainName) {
       IntPtr buffer;
       int read, total, resume = 0;
-      int status = NetUserEnum(null, 0, FILTER_NORMAL_ACCOUNT, out buffer, MAX_PREFERRED_LENGTH, out read, out total, ref resume);
+      string serverName = null;
+      if (NetGetDCName(null, domainName, out buffer) == 0) {
+        serverName = Marshal.PtrToStringUni(buffer);
+        NetApiBufferFree(buffer);
+      }
+      int status = NetUserEnum(serverName, 0, FILTER_NORMAL_ACCOUNT, out buffer, MAX_PREFERRED_LENGTH, out read, out total, ref resume);
       if (status != 0) {
         throw new InvalidOperationException("The user accounts of " + domainName + " cannot be listed (error " + status + ").");
       }

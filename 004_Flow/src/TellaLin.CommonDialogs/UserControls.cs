@@ -237,9 +237,9 @@ namespace TellaLin.CommonDialogs.Common.Controls
         public void Initialize(IUser userParameter)
         {
             this.user = userParameter;
-            if (user.DefaultBeginOfWork > this.dtpBeginOfWork.MinDate)
+            if (user.DefaultBeginOfWork > DateTime.MinValue)
             {
-                this.dtpBeginOfWork.Value = user.DefaultBeginOfWork;
+                this.dtpBeginOfWork.Value = this.dtpBeginOfWork.Value.Date.Add(user.DefaultBeginOfWork.TimeOfDay);
             }
             this.chkOvertimeCut.Checked = user.DefaultIsOvertimeCut;
             this.cboOvertimeCutMode.Enabled = this.numMaximumOvertime.Enabled = user.DefaultIsOvertimeCut;

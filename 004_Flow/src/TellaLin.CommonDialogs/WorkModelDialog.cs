@@ -104,7 +104,9 @@ namespace TellaLin.CommonDialogs
                 workday.EndOfBreak = Time(cells[5].Value);
                 workday.IsTimeFrameDefined = workday.EndOfWork > workday.BeginOfWork;
                 workday.IsBreakDefined = workday.EndOfBreak > workday.BeginOfBreak;
-                workday.EstimatedWorkTime = Convert.ToDouble(cells[6].Value, CultureInfo.CurrentCulture);
+                double hours;
+                double.TryParse(Convert.ToString(cells[6].Value, CultureInfo.CurrentCulture), NumberStyles.Float, CultureInfo.CurrentCulture, out hours);
+                workday.EstimatedWorkTime = hours;
                 WorkModelDays.Set(this.shown, Week[i], workday);
             }
         }
@@ -125,9 +127,25 @@ namespace TellaLin.CommonDialogs
             return time.ToString("HH:mm");
         }
 
+        /// <summary>
+        /// The time of a cell; an empty cell means none (00:00).
+        /// </summary>
         private static DateTime Time(object text)
         {
-            return DateTime.MinValue.Add(TimeSpan.Parse(Convert.ToString(text)));
+            TimeSpan time;
+            TimeSpan.TryParse(Convert.ToString(text), out time);
+            return DateTime.MinValue.Add(time);
+        }
+
+        /// <summary>
+        /// Keeps a cell in edit while it holds a time or hours that cannot be read.
+        /// </summary>
+        private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            string text = Convert.ToString(e.FormattedValue).Trim();
+            TimeSpan time;
+            double hours;
+            e.Cancel = e.ColumnIndex > 1 && text.Length > 0 && !(e.ColumnIndex == 6 ? double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out hours) : TimeSpan.TryParse(text, out time));
         }
 
         private void InitializeComponent()
@@ -147,6 +165,7 @@ namespace TellaLin.CommonDialogs
             this.dtpValidSince.Width = 110;
             this.grdWorkdays.AllowUserToAddRows = this.grdWorkdays.AllowUserToDeleteRows = false;
             this.grdWorkdays.RowHeadersVisible = false;
+            this.grdWorkdays.CellValidating += OnCellValidating;
             this.grdWorkdays.Height = 200;
             this.grdWorkdays.Width = 600;
             this.grdWorkdays.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Day", ReadOnly = true });

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using TellaLin.Dao.Licensing;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Dao.Users;
@@ -124,6 +125,26 @@ namespace TellaLin.Tests.Facade
         db.Insert("TpUserLicense", "UserId", user, "AppKey", "Tp", "ApplicationLicenseId", valid);
         Assert.Equal(LicensingState.LicenseFound, Factory.TpClientLicensingService.GetLicensingState(db.Connection, ApplicationKeys.TellaLin, user));
       }
+    }
+
+    [Fact]
+    public void ATechLogServiceThatCannotBeCreatedIsReported() {
+      string folder = Path.Combine(Path.GetTempPath(), "tellalin-" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(folder);
+      File.Copy(typeof(Factory).Assembly.Location, Path.Combine(folder, "TellaLin.dll"));
+      File.Copy(GetType().Assembly.Location, Path.Combine(folder, "TellaLin.Tests.dll"));
+      File.WriteAllText(Path.Combine(folder, "factory.config"), "<objects><object id=\"TechLogService\" type=\"TellaLin.Facade.None, TellaLin\" /></objects>");
+      AppDomain domain = AppDomain.CreateDomain("factory", null, new AppDomainSetup { ApplicationBase = folder });
+      try {
+        Assert.Throws<TypeLoadException>(() => domain.DoCallBack(ReadTechLogService));
+      } finally {
+        AppDomain.Unload(domain);
+        Directory.Delete(folder, true);
+      }
+    }
+
+    private static void ReadTechLogService() {
+      GC.KeepAlive(Factory.TechLogService);
     }
   }
 }

@@ -266,7 +266,8 @@ namespace TellaLin.Facade {
           }
           return o;
         } catch(Exception e) {
-          Factory.TechLogService.LogException(this.GetType(), e);
+          if(name != "TechLogService")
+            Factory.TechLogService.LogException(this.GetType(), e);
           throw;
         }
       }

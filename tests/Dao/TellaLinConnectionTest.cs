@@ -15,6 +15,8 @@ namespace TellaLin.Tests.Dao
       Assert.Equal("/data/time.mdb", connection.DisplayName);
       Assert.Equal("/data/time.mdb;PWD=secret", connection.ConnectionString);
       Assert.False(connection.IsEmpty);
+      connection.ConnectionString = "/data/other.mdb";
+      Assert.Equal("/data/other.mdb", connection.DatabaseFile);
     }
 
     [Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using TellaLin.Dao.Settings;
 using TellaLin.Dao.TimeEntries;
+using TellaLin.Dao.Users;
 using Xunit;
 
 namespace TellaLin.Tests.Dao
@@ -24,6 +26,17 @@ namespace TellaLin.Tests.Dao
       Assert.Equal(DayOfWeek.Sunday, filter.LogoffTime.DayOfWeek);
       Assert.Equal(6, (filter.LogoffTime - filter.LogonTime).Days);
       Assert.InRange(DateTime.Today, filter.LogonTime, filter.LogoffTime);
+    }
+
+    [Fact]
+    public void CopyFromTakesTheUserFilterAndTheShownDays() {
+      TimeEntryFilterStub filter = new TimeEntryFilterStub { FilterUsers = true, ShowWeekends = true, ShowPublicHolidays = true, UserId = Guid.NewGuid() };
+      ((ITimeEntryFilter)filter).FilteredUsers = new List<IUser> { new UserStub { LogonName = "anna" } };
+      TimeEntryFilterStub copy = new TimeEntryFilterStub();
+      copy.CopyFrom(filter);
+      Assert.True(copy.FilterUsers && copy.ShowWeekends && copy.ShowPublicHolidays);
+      Assert.Equal(filter.UserId, copy.UserId);
+      Assert.Equal("anna", Assert.Single(copy.FilteredUsers).LogonName);
     }
 
     [Fact]

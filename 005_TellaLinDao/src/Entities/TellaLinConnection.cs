@@ -212,6 +212,7 @@ namespace TellaLin.Dao
 
 				if(value.Trim().ToLower().Contains(".mdb"))
 				{
+					DatabaseFile = "";
 					string[] parts = value.Split(';');
 					foreach(string part in parts)
 					{

@@ -776,6 +776,12 @@ namespace TellaLin.Dao.TimeEntries
             target.TimeFrame = from.TimeFrame;
             target.FilterProjects = from.FilterProjects;
             target.FilteredProjects = from.FilteredProjects;
+            target.FilterUsers = from.FilterUsers;
+            target.FilteredUsers = from.FilteredUsers;
+            target.ShowPublicHolidays = from.ShowPublicHolidays;
+            target.ShowWeekends = from.ShowWeekends;
+            target.UserId = from.UserId;
+            target.ProjectId = from.ProjectId;
         }
 
         public static void SetDefault(ITimeEntryFilter filter)

@@ -14,7 +14,7 @@ namespace PrilaVia.Windows
       InitializeComponent();
       this.Text = title;
       this.tag = tag;
-      Enter(firstStep);
+      EnterStep(firstStep);
     }
 
     /// <summary>
@@ -30,7 +30,7 @@ namespace PrilaVia.Windows
     public void Next() {
       AssistentControl next = currentStep.NextStep();
       if (next != currentStep) {
-        Enter(next);
+        EnterStep(next);
       }
       UpdateButtons(this, EventArgs.Empty);
     }
@@ -47,7 +47,7 @@ namespace PrilaVia.Windows
       Close();
     }
 
-    private void Enter(AssistentControl step) {
+    private void EnterStep(AssistentControl step) {
       if (currentStep != null) {
         currentStep.StateChanged -= UpdateButtons;
         pnlStep.Controls.Remove(currentStep);

@@ -34,7 +34,7 @@ namespace TellaLin.CommonDialogs
                 this.models.Add(model.Clone<WorkModelStub, IWorkModel>());
             }
             InitializeComponent();
-            this.lstModels.SelectedIndexChanged += delegate { Show(this.lstModels.SelectedItem as IWorkModel); };
+            this.lstModels.SelectedIndexChanged += delegate { ShowModel(this.lstModels.SelectedItem as IWorkModel); };
             ListModels(this.models.Count > 0 ? this.models[0] : null);
         }
 
@@ -62,7 +62,7 @@ namespace TellaLin.CommonDialogs
             this.lstModels.SelectedItem = select;
         }
 
-        private new void Show(IWorkModel model)
+        private void ShowModel(IWorkModel model)
         {
             TakeShown();
             this.shown = model;

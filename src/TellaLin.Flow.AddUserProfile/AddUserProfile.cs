@@ -30,9 +30,7 @@ namespace TellaLin.Flow.AddUserProfile
 			get
 			{
 				string name = radWindowsProfile.Checked ? cboWindowsProfile.Text : txtSelfDefined.Text;
-				name = name.Trim().Replace(" ", "_").ToLower();
-
-				return name;
+				return name.Trim().Replace(" ", "_").ToLower();
 			}
 		}
 

@@ -42,8 +42,7 @@ namespace TellaLin.Flow.CreateDatabase
         {
             get
             {
-                Uri p = new Uri(Path.GetDirectoryName(GetType().Assembly.Location));
-                return p.LocalPath;
+                return Path.GetDirectoryName(GetType().Assembly.Location);
             }
         }
 

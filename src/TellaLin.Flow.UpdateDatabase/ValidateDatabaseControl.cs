@@ -139,7 +139,7 @@ namespace TellaLin.Flow.UpdateDatabase
 				}
 				else
 				{
-					this.AddItem(Reader.GetRegisteredString(this, Resources.ValidationFailed.ToString()));
+					this.AddItem(Reader.GetRegisteredString(this, Resources.ValidationFailed));
 					this.AddItem(ex.Message);
 					ApplicationHelper.ShowException(this, null, ex);
 				}	

@@ -60,8 +60,7 @@ namespace TellaLin.Flow.WebUpdate
 				return this;
 			}
 
-			DownloadUpdateControl cntl = new DownloadUpdateControl(this.updateInfo);
-			return cntl;
+			return new DownloadUpdateControl(this.updateInfo);
 		}
 
 		private void OnIndexChanged(object sender, EventArgs e)

@@ -5,7 +5,7 @@ namespace TellaLin.Flow
     using PrilaVia.Windows;
 
     /// <summary>
-    /// The database assistant: TpDatabaseAssistent.exe create|open|validate|update.
+    /// The database assistant: TpDatabaseAssistent.exe create|open|validate|update|adduser.
     /// </summary>
     public static class Program
     {

@@ -25,7 +25,7 @@ namespace TellaLin.Dao
 		public TellaLinConnection(string connectionString)
 		{
 			ConnectionString = connectionString;
-			DatabaseVersion = 1.93;
+			DatabaseVersion = TpConst.DATABASE_VERSION;
 		}
 
 		/// <summary>
@@ -117,8 +117,7 @@ namespace TellaLin.Dao
 				if(parts.Length <= 0)
 					return -1;
 
-				int result = int.Parse(parts[0]);
-				return result;
+				return int.Parse(parts[0]);
 			}
 		}
 
@@ -169,9 +168,7 @@ namespace TellaLin.Dao
 			{
 				string result = "";
 
-				TpDatabaseType type = TpDatabaseType;
-
-				switch(type)
+				switch(TpDatabaseType)
 				{
 					case TpDatabaseType.Access:
 						result = DatabaseFile;

@@ -837,11 +837,11 @@ namespace TellaLin.Dao.TimeEntries
             set { userId = value; }
         }
 
-        private DateTime logonDate;
+        private DateTime logonTime;
         public DateTime LogonTime
         {
-            get { return logonDate; }
-            set { logonDate = value; }
+            get { return logonTime; }
+            set { logonTime = value; }
         }
 
         private DateTime logoffTime;

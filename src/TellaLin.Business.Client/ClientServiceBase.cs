@@ -55,8 +55,7 @@ namespace TellaLin.Business.Client
         {
             get
             {
-                Uri u=new Uri(Path.GetDirectoryName(GetType().Assembly.Location));
-                return u.LocalPath;
+                return Path.GetDirectoryName(GetType().Assembly.Location);
             }
         }
         /// <summary>

@@ -48,9 +48,9 @@ namespace TellaLin.Business.Client
                 List<IDailyBasedSummary> dailySummaries = null;
                 var tpClientSettings = Factory.ConfigurationProvider.LoadTpClientSettings(connection, userId);
                 var countries = Factory.HolidayService.GetCountryCollection(connection);
-                var districKatCollection = Factory.HolidayService.GetDistrictCollection(connection, Guid.Empty);
+                var districtCollection = Factory.HolidayService.GetDistrictCollection(connection, Guid.Empty);
 
-                List<ITimeEntryRangeProjection> timeEntryRoangeProjection = null;
+                List<ITimeEntryRangeProjection> timeEntryRangeProjection = null;
 
                 switch (reportElement.Type)
                 {
@@ -65,10 +65,10 @@ namespace TellaLin.Business.Client
                             filterCriteria.UserId = Guid.Empty;
                             filterCriteria.FilterUsers = filterCriteria.FilteredUsers.Count != 0;
                         }
-                        timeEntries = GetTimeEntries(connection, filterCriteria, userIds, projectIds, out timeEntryRoangeProjection);
+                        timeEntries = GetTimeEntries(connection, filterCriteria, userIds, projectIds, out timeEntryRangeProjection);
                         break;
                     case ReportType.DailyWorktime:
-                        timeEntries = GetTimeEntries(connection, filterCriteria, userIds, projectIds, out timeEntryRoangeProjection);
+                        timeEntries = GetTimeEntries(connection, filterCriteria, userIds, projectIds, out timeEntryRangeProjection);
                         break;
                     case ReportType.MonthlyWorktimeOverviewPerUser:
                     case ReportType.PerformanceAndIncomeReview:
@@ -120,8 +120,7 @@ namespace TellaLin.Business.Client
                 List<IUser> users = new List<IUser>();
                 foreach (Guid id in userIds)
                 {
-                    var tmpId = id;
-                    ITimeEntryRangeProjection range = timeEntryRoangeProjection != null ? timeEntryRoangeProjection.Find(projection => projection.UserId == tmpId) : null;
+                    ITimeEntryRangeProjection range = timeEntryRangeProjection != null ? timeEntryRangeProjection.Find(projection => projection.UserId == id) : null;
 
                     if (range == null)
                     {
@@ -182,7 +181,7 @@ namespace TellaLin.Business.Client
                         UserData data = userData.ContainsKey(summary.UserId) ? userData[summary.UserId] : null;
 
                         ICountry country = countries.Find((ICountry match) => match.Id == countryId);
-                        IDistrict district = districKatCollection.Find((IDistrict match) => match.Id == districtId);
+                        IDistrict district = districtCollection.Find((IDistrict match) => match.Id == districtId);
                         ReportSummary reportSummary = new ReportSummary(summary,
                                                                          data != null ? data.User : null,
                                                                          country,

@@ -62,7 +62,7 @@ namespace TellaLin.Business.Client
 
             RegDatabaseEntries regDbEntries = new RegDatabaseEntries();
             connection.ConnectionString = regDbEntries.Connection;
-            connection.DatabaseVersion = 1.93;
+            connection.DatabaseVersion = TpConst.DATABASE_VERSION;
 
             LogService.LogFieldContent(GetType(), "ConnectionString", connection.ConnectionString);
             return connection;

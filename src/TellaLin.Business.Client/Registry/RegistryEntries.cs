@@ -72,16 +72,14 @@ namespace TellaLin.Business.Client.Registry
         {
             string encryptedconnection = GetString("Connection");
             if (encryptedconnection.Equals("")) return;
-            string decrypted = crypting.BinaryTransform(DB_KEY, crypting.HexToBin(encryptedconnection));
-            connection = decrypted;
+            connection = crypting.BinaryTransform(DB_KEY, crypting.HexToBin(encryptedconnection));
         }
 
         public void Save()
         {
-            string connect = connection;
-            if (connect.Length == 0)
+            if (connection.Length == 0)
                 return;
-            string encrypted = crypting.BinToHex(crypting.BinaryTransform(DB_KEY, connect));
+            string encrypted = crypting.BinToHex(crypting.BinaryTransform(DB_KEY, connection));
             WriteString("Connection", encrypted);
         }
     }

@@ -42,8 +42,8 @@ namespace TellaLin.Facade
       if (version == 0) {
         throw new DatabaseNotInitializedException();
       }
-      if (version < Schema.DatabaseVersion) {
-        throw new InvalidOperationException(string.Format("The database has version {0}, this program needs version {1}. Update the database first.", version, Schema.DatabaseVersion));
+      if (version < TpConst.DATABASE_VERSION) {
+        throw new InvalidOperationException(string.Format("The database has version {0}, this program needs version {1}. Update the database first.", version, TpConst.DATABASE_VERSION));
       }
       List<string> failed = CheckDatabaseIntegrity(connection).FindAll(i => !i.IsValid).ConvertAll(i => i.TableName);
       if (failed.Count > 0) {
@@ -62,7 +62,7 @@ namespace TellaLin.Facade
         foreach (Table table in Schema.Tables) {
           session.Execute(table.CreateSql);
         }
-        Schema.Version.Insert(session, null, new Dictionary<string, object> { { "Id", Guid.NewGuid() }, { "Version", Schema.DatabaseVersion } });
+        Schema.Version.Insert(session, null, new Dictionary<string, object> { { "Id", Guid.NewGuid() }, { "Version", TpConst.DATABASE_VERSION } });
       }
     }
 

@@ -15,7 +15,6 @@ using TellaLin.Interfaces.SummaryService;
 using TellaLin.Interfaces.TimeEntryFilterService;
 using TellaLin.Interfaces.TimeEntryLoggingService;
 using TellaLin.Interfaces.TimeEntryService;
-using TellaLin.Interfaces.TimeEntrfyLoggingService;
 using TellaLin.Interfaces.UserService;
 using TellaLin.Interfaces.WebServiceProvider;
 
@@ -172,11 +171,11 @@ namespace TellaLin.Facade {
 
     public static System.Collections.Generic.List<IUpdateService> UpdateServices {
       get {
-        System.Collections.Generic.List<IUpdateService> l = new System.Collections.Generic.List<IUpdateService>();
-        l.Add(UpdateService(UpdateTo.v190));
-        l.Add(UpdateService(UpdateTo.v191));
-        l.Add(UpdateService(UpdateTo.v193));
-        return l;
+        System.Collections.Generic.List<IUpdateService> services = new System.Collections.Generic.List<IUpdateService>();
+        services.Add(UpdateService(UpdateTo.v190));
+        services.Add(UpdateService(UpdateTo.v191));
+        services.Add(UpdateService(UpdateTo.v193));
+        return services;
       }
     }
 
@@ -195,9 +194,9 @@ namespace TellaLin.Facade {
     /// Gets the instance of the <see cref="Interfaces.ITimeEntryLoggingService"/> class.
     /// </summary>
     /// <value>The instance.</value>
-    public static TellaLin.Interfaces.TimeEntrfyLoggingService.ITimeEntryLoggingService TimeEntryLoggingService {
+    public static TellaLin.Interfaces.TimeEntryLoggingService.ITimeEntryLoggingService TimeEntryLoggingService {
       get {
-        return (TellaLin.Interfaces.TimeEntrfyLoggingService.ITimeEntryLoggingService)factory.Get("TimeEntryLoggingService");
+        return (TellaLin.Interfaces.TimeEntryLoggingService.ITimeEntryLoggingService)factory.Get("TimeEntryLoggingService");
       }
     }
 
@@ -259,12 +258,12 @@ namespace TellaLin.Facade {
       /// <returns></returns>
       public object Get(string name) {
         try {
-          Object o = this.factory.GetObject(name);
-          ITellaLinService t = o as ITellaLinService;
-          if(t != null) {
-            t.OnConnectionFailed = connectionFailed;
+          Object instance = this.factory.GetObject(name);
+          ITellaLinService service = instance as ITellaLinService;
+          if(service != null) {
+            service.OnConnectionFailed = connectionFailed;
           }
-          return o;
+          return instance;
         } catch(Exception e) {
           if(name != "TechLogService")
             Factory.TechLogService.LogException(this.GetType(), e);
@@ -285,8 +284,7 @@ namespace TellaLin.Facade {
           if(path.EndsWith(@"\bin")) 
             path = path.Substring(0, path.Length - 4);
 
-          Uri uri = new Uri(path);
-          return uri.LocalPath;
+          return path;
         }
       }
       #endregion

@@ -216,11 +216,6 @@ namespace TellaLin.Facade
   /// </summary>
   internal static class Schema
   {
-    /// <summary>
-    /// The version of the database this program creates and expects.
-    /// </summary>
-    public const double DatabaseVersion = 1.93;
-
     public static readonly Table Version = new Table("TpVersion", null, new Column("Version", typeof(double), true));
     public static readonly Table User = new Table("TpUser", typeof(IUser));
     public static readonly Table WorkModel = new Table("TpWorkModel", typeof(IWorkModel), new Column("UserId", typeof(Guid), true));

@@ -12,10 +12,7 @@ namespace TellaLin.Interfaces.SummaryService
 namespace TellaLin.Interfaces.TimeEntryLoggingService
 {
     public interface ITimeEntryLoggingServiceCache { }
-}
 
-namespace TellaLin.Interfaces.TimeEntrfyLoggingService
-{
     public interface ITimeEntryLoggingService { }
 }
 

@@ -21,7 +21,7 @@ using TellaLin.Utils;
 using TellaLin.Xtras;
 using TellaLin.Business;
 using TellaLin.Facade;
-using SDesigner=TellaLin.ClientFacade.ClientFactory;
+using ClientFactory=TellaLin.ClientFacade.ClientFactory;
 // ReSharper disable LocalizableElement
 
 
@@ -57,7 +57,7 @@ namespace TellaLin.Studio {
     #region Methods
 
     private void InitializeDefaultConnection() {
-      this.Connection = SDesigner.TpClientGuiProvider.GetDefaultConnection();
+      this.Connection = ClientFactory.TpClientGuiProvider.GetDefaultConnection();
       if (!IsConnected)
         Connection = TellaLinHelper.EstablishNewConnection(null, Connection);
     }
@@ -69,7 +69,7 @@ namespace TellaLin.Studio {
     public bool Initialize() {
       if (!InitialLoad())
         return false;
-      tpStudioSettings = SDesigner.TpClientGuiProvider.LoadRegTpStudioSettings();
+      tpStudioSettings = ClientFactory.TpClientGuiProvider.LoadRegTpStudioSettings();
 
       this.chkAnonymize.Checked = tpStudioSettings.AnonymizeUserInformations;
       this.chkPasswordProtection.Checked = !string.IsNullOrEmpty(tpStudioSettings.PasswordForClosing);
@@ -113,7 +113,7 @@ namespace TellaLin.Studio {
         return true;
       } catch (Exception e) {
         Connection = Factory.DatabaseProvider.CreateConnection();
-        ApplicationHelper.InitTellaLinPrincipal(Connection, SDesigner.TpClientGuiProvider.GetLogonName(Connection));
+        ApplicationHelper.InitTellaLinPrincipal(Connection, ClientFactory.TpClientGuiProvider.GetLogonName(Connection));
         ApplicationHelper.ShowException(this, null, e);
         Close();
         return false;
@@ -127,7 +127,7 @@ namespace TellaLin.Studio {
       if (!IsConnected)
         throw new DatabaseNotAvailableException();
       ApplicationHelper.InitTellaLinPrincipal(
-        Connection, SDesigner.TpClientGuiProvider.GetLogonName(Connection));
+        Connection, ClientFactory.TpClientGuiProvider.GetLogonName(Connection));
       Factory.DatabaseProvider.IsDatabaseValid(Connection);
 
       TellaLinHelper.CheckLicense(this, Connection,
@@ -182,9 +182,9 @@ namespace TellaLin.Studio {
             return;
         }
       }
-      using (StudioForm f = new StudioForm(Connection)) {
+      using (StudioForm studioForm = new StudioForm(Connection)) {
         this.Visible = false;
-        f.ShowDialog(this);
+        studioForm.ShowDialog(this);
         this.Visible = true;
       }
     }
@@ -367,7 +367,7 @@ namespace TellaLin.Studio {
           ApplicationHelper.ShowInformation(this, Reader, Resources.PasswordDoesNotMatch);
           return;
         }
-        SDesigner.TpClientGuiProvider.SaveRegTpStudioSettings(tpStudioSettings);
+        ClientFactory.TpClientGuiProvider.SaveRegTpStudioSettings(tpStudioSettings);
         SettingsChanged = false;
       } catch (Exception ex) {
         ApplicationHelper.ShowException(this, null, ex);

@@ -74,6 +74,10 @@ namespace TellaLin.Facade
       DatabaseSession.CommitLogicalTransaction(connection);
     }
 
+    public void RollbackLogicalTransaction(ITellaLinConnection connection) {
+      DatabaseSession.RollbackLogicalTransaction(connection);
+    }
+
     public void PreFillDatabase(ITellaLinConnection connection, List<ICountry> defaultHolidays) {
       using (DatabaseSession session = DatabaseSession.Open(connection)) {
         foreach (ICountry country in defaultHolidays) {

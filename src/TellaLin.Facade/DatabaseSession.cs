@@ -12,7 +12,7 @@ namespace TellaLin.Facade
   /// <summary>
   /// An open ODBC connection to a TellaLin database. The ODBC connection-string templates are the
   /// appSettings "OdbcAccess" ({0} = database file) and "OdbcSqlServer" ({0} = server, {1} = database,
-  /// {2} = user, {3} = password). Between BeginLogicalTransaction and CommitLogicalTransaction all sessions
+  /// {2} = user, {3} = password). Between BeginLogicalTransaction and CommitLogicalTransaction (or RollbackLogicalTransaction) all sessions
   /// of a database share one connection and one transaction.
   /// </summary>
   internal class DatabaseSession : IDisposable
@@ -77,6 +77,18 @@ namespace TellaLin.Facade
         logicalTransactions.Remove(c.ConnectionString);
       }
       session.transaction.Commit();
+      session.transaction = null;
+      session.Dispose();
+    }
+
+    public static void RollbackLogicalTransaction(ITellaLinConnection c) {
+      DatabaseSession session;
+      lock (logicalTransactions) {
+        if (!logicalTransactions.TryGetValue(c.ConnectionString, out session) || !logicalTransactions.Remove(c.ConnectionString)) {
+          return;
+        }
+      }
+      session.transaction.Rollback();
       session.transaction = null;
       session.Dispose();
     }

@@ -43,8 +43,10 @@ namespace TellaLin.Flow.AddUserProfile
 
 		void OnWorkingTimeModel(object sender, EventArgs e)
 		{
-			var dialog = new TellaLin.CommonDialogs.WorkModelDialog(this.Connection, user);
-			dialog.ShowDialog(this);
+			using (var dialog = new TellaLin.CommonDialogs.WorkModelDialog(this.Connection, user))
+			{
+				dialog.ShowDialog(this);
+			}
 		}
 
 		PrilaVia.Windows.AssistentControl OnNextStep()

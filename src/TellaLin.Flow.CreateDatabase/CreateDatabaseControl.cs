@@ -77,6 +77,7 @@ namespace TellaLin.Flow.CreateDatabase
             }
             catch (ThreadAbortException)
             {
+                Factory.DatabaseProvider.RollbackLogicalTransaction((ITellaLinConnection)this.Tag);
                 IsNextStepEnabled = false;
                 AddItem(
                     this.Reader.GetRegisteredString(this, Resources.DatabaseCreationCancelled));
@@ -84,6 +85,7 @@ namespace TellaLin.Flow.CreateDatabase
             }
             catch (Exception e)
             {
+                Factory.DatabaseProvider.RollbackLogicalTransaction((ITellaLinConnection)this.Tag);
                 IsNextStepEnabled = false;
                 if (e.InnerException is ThreadAbortException)
                 {

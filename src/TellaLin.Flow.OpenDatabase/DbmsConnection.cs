@@ -58,8 +58,9 @@ namespace TellaLin.Flow.OpenDatabase
 					if (this.dbmsMustExists)
 						Factory.DatabaseProvider.IsDatabaseValid(this.DbConnection);
 				}
-				catch (System.Data.SqlClient.SqlException)
+				catch (System.Data.SqlClient.SqlException e)
 				{
+					this.errorMessage = e.Message;
 					isValid = false;
 				}
 				catch (Exception e)

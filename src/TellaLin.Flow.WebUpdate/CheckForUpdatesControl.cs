@@ -107,6 +107,9 @@ namespace TellaLin.Flow.WebUpdate
 			}
 			catch (Exception vex)
 			{
+				this.updateInfo = null;
+				this.lblWebVersion.Visible = this.txtWebVersion.Visible = false;
+				IsNextStepEnabled = false;
 				ApplicationHelper.ShowException(this, null, vex);
 			}
 		}

@@ -44,6 +44,10 @@ namespace TellaLin.Flow.WebUpdate
 				CanFinishAssistent = true;
 				this.lblFinish.Visible = this.lblFinish2.Visible = true;
 			}
+			else if (e.Error != null)
+			{
+				ApplicationHelper.ShowException(this, null, e.Error);
+			}
 		}
 
 		private void OnDownloadProgress(object sender, DownloadProgressChangedEventArgs e)

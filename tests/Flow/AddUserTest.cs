@@ -38,8 +38,9 @@ namespace TellaLin.Tests.Flow
           Dialogs.All<NumericUpDown>(contract)[0].Value = 27;
           ComboBox district = Dialogs.All<ComboBox>(Dialogs.All<HolidaySelectionControl>(contract)[0])[1];
           district.SelectedIndex = district.FindStringExact("Saxony");
+          WorkModelDialog models = null;
           dialogs.Answer = form => {
-            WorkModelDialog models = (WorkModelDialog)form;
+            models = (WorkModelDialog)form;
             Dialogs.All<DateTimePicker>(models)[0].Value = new DateTime(2025, 1, 1);
             models.AddWorkModel();
             Dialogs.All<NumericUpDown>(models)[1].Value = 30;
@@ -48,6 +49,7 @@ namespace TellaLin.Tests.Flow
             ((Button)models.AcceptButton).PerformClick();
           };
           ((Button)contract.Controls.Find("cmdWorkTimeModel", true)[0]).PerformClick();
+          Assert.True(models.IsDisposed);
           assistent.Next();
 
           Dialogs.All<DateTimePicker>(assistent.CurrentStep)[0].Value = DateTime.Today.AddHours(7.5);

@@ -38,6 +38,30 @@ namespace TellaLin.Tests.Flow
     }
 
     [Fact]
+    public void CreateEndsItsTransactionWhenPrefillingFails() {
+      string holidays = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "holidays", "Holidays.xml");
+      File.Copy(holidays, holidays + ".bak", true);
+      File.WriteAllText(holidays, "<Holiday>");
+      try {
+        using (AssistentForm assistent = AssistentFlows.Create("create"))
+        using (Dialogs dialogs = new Dialogs()) {
+          assistent.Show();
+          assistent.Next();
+          Find<AccessDatabaseInputFields>(assistent.CurrentStep, f => true).Database = Path.Combine(Path.GetTempPath(), "failed-" + Guid.NewGuid() + ".mdb");
+          assistent.Next();
+          Assert.True(Dialogs.WaitFor(() => dialogs.Messages.Count > 0));
+          Assert.False(assistent.CurrentStep.IsNextStepEnabled);
+          ITellaLinConnection connection = (ITellaLinConnection)assistent.CurrentStep.Tag;
+          Factory.DatabaseProvider.BeginLogicalTransaction(connection);
+          Factory.DatabaseProvider.CommitLogicalTransaction(connection);
+          File.Delete(connection.DatabaseFile);
+        }
+      } finally {
+        File.Copy(holidays + ".bak", holidays, true);
+      }
+    }
+
+    [Fact]
     public void CreateRefusesAnExistingFile() {
       using (TestDatabase tellaLin = new TestDatabase())
       using (TestDatabase other = new TestDatabase(false))

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using PrilaVia.Windows;
 using TellaLin.Flow;
 using TellaLin.Flow.WebUpdate;
+using TellaLin.UIDataModel.WebUpdate;
 using Xunit;
 
 namespace TellaLin.Tests.Flow
@@ -14,6 +15,7 @@ namespace TellaLin.Tests.Flow
   public class WebUpdateTest
   {
     private const string Site = "http://localhost:18093/tellalin/";
+    private static volatile bool failing;
 
     private static string Pad(string version) {
       return "<XML_DIZ_INFO><Program_Info><Program_Name>TellaLin</Program_Name><Program_Version>" + version + "</Program_Version></Program_Info>"
@@ -23,6 +25,7 @@ namespace TellaLin.Tests.Flow
 
     /// <summary>
     /// Serves the PAD files of the release (newer) and beta (this) channels and the installer; nightly has none.
+    /// While failing, every request fails with a server error.
     /// </summary>
     private static HttpListener Serve() {
       HttpListener listener = new HttpListener();
@@ -38,7 +41,7 @@ namespace TellaLin.Tests.Flow
           }
           string name = context.Request.Url.AbsolutePath.Substring("/tellalin/".Length);
           string body = name == "release.xml" ? Pad("1.9.4.0") : name == "beta.xml" ? Pad("1.9.3.0") : name.EndsWith(".exe") ? new string('x', 100000) : null;
-          context.Response.StatusCode = body == null ? 404 : 200;
+          context.Response.StatusCode = failing ? 500 : body == null ? 404 : 200;
           byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
           context.Response.ContentLength64 = bytes.Length;
           context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -53,7 +56,8 @@ namespace TellaLin.Tests.Flow
       string installer = Path.Combine(Path.GetTempPath(), "TellaLinSetup-1.9.4.0.exe");
       File.Delete(installer);
       using (HttpListener listener = Serve())
-      using (AssistentForm assistent = AssistentFlows.Create("update")) {
+      using (AssistentForm assistent = AssistentFlows.Create("update"))
+      using (Dialogs dialogs = new Dialogs()) {
         assistent.Show();
         Application.DoEvents();
         CheckForUpdatesControl check = (CheckForUpdatesControl)assistent.CurrentStep;
@@ -69,11 +73,26 @@ namespace TellaLin.Tests.Flow
         channels.SelectedIndex = 0;
         Assert.Equal("1.9.4.0", Find(check, "txtWebVersion").Text);
         Assert.True(check.IsNextStepEnabled);
+        failing = true;
+        channels.SelectedIndex = 1;
+        failing = false;
+        Assert.Contains("500", dialogs.Messages[0]);
+        Assert.False(check.IsNextStepEnabled);
+        assistent.Next();
+        Assert.Same(check, assistent.CurrentStep);
+        channels.SelectedIndex = 0;
 
         assistent.Next();
         Assert.IsType<DownloadUpdateControl>(assistent.CurrentStep);
         Assert.True(Dialogs.WaitFor(() => assistent.CurrentStep.CanFinishAssistent));
         Assert.Equal(100000, new FileInfo(installer).Length);
+
+        using (AssistentForm download = new AssistentForm("", new DownloadUpdateControl(new WebUpdateInfo("TellaLin", "1.9.5.0", Site + "missing.msi", Site)), null)) {
+          download.Show();
+          Assert.True(Dialogs.WaitFor(() => dialogs.Messages.Count > 1));
+          Assert.Contains("404", dialogs.Messages[1]);
+          Assert.False(download.CurrentStep.CanFinishAssistent);
+        }
         listener.Stop();
       }
     }

@@ -39,6 +39,11 @@ namespace TellaLin.Interfaces.DatabaseProvider
         void CommitLogicalTransaction(ITellaLinConnection connection);
 
         /// <summary>
+        /// Ends a logical transaction without keeping its changes; does nothing when none is open.
+        /// </summary>
+        void RollbackLogicalTransaction(ITellaLinConnection connection);
+
+        /// <summary>
         /// Stores the holiday definitions and the current principal's user as the first administrator.
         /// </summary>
         void PreFillDatabase(ITellaLinConnection connection, List<ICountry> defaultHolidays);

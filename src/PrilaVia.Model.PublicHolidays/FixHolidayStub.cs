@@ -24,7 +24,7 @@ namespace PrilaVia.Model.PublicHolidays
 			{
 				//e.g. isSchaltjahr
 			}
-			return DateTime.Today;
+			return DateTime.MinValue;
     }
     #endregion
 

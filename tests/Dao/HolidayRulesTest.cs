@@ -24,10 +24,10 @@ namespace TellaLin.Tests.Dao
     }
 
     [Fact]
-    public void FixedDateFallsBackToTodayWhenTheDateDoesNotExist() {
+    public void FixedDateHasNoDateInAYearWithoutIt() {
       FixHolidayStub leapDay = new FixHolidayStub { Day = 29, Month = 2 };
       Assert.Equal(new DateTime(2024, 2, 29), leapDay.GetDate(2024));
-      Assert.Equal(DateTime.Today, leapDay.GetDate(2025));
+      Assert.Equal(DateTime.MinValue, leapDay.GetDate(2025));
     }
 
     [Fact]

@@ -17,6 +17,8 @@ namespace TellaLin.Tests.Dao
       Assert.True(principal.IsInRole("View"));
       Assert.True(principal.IsInRole(UserRights.Edit));
       Assert.False(principal.IsInRole("Admin"));
+      Assert.False(principal.IsInRole("Manager"));
+      Assert.False(principal.IsInRole("view"));
 
       principal.DowngradePrincipal(UserRights.View);
       Assert.False(principal.IsInRole(UserRights.Edit));

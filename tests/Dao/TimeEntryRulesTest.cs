@@ -47,11 +47,13 @@ namespace TellaLin.Tests.Dao
     }
 
     [Fact]
-    public void CalculateDaysDoesNotCountAnEndAtMidnight() {
+    public void CalculateDaysDoesNotCountAnEndAtMidnightAndCountsAnOpenEntryToNow() {
       TimeEntryStub entry = new TimeEntryStub { LogonTime = new DateTime(2024, 5, 6), LogoffTime = new DateTime(2024, 5, 10) };
       Assert.Equal(4, TimeEntryHelper.CalculateDays(entry));
       entry.LogoffTime = new DateTime(2024, 5, 10, 12, 0, 0);
       Assert.Equal(5, TimeEntryHelper.CalculateDays(entry));
+      entry = new TimeEntryStub { LogonTime = DateTime.Now.AddDays(-2) };
+      Assert.Equal(3, TimeEntryHelper.CalculateDays(entry));
     }
 
     [Fact]

@@ -33,7 +33,9 @@ namespace TellaLin.Dao.Security
 			if(logonUser == null)
 				return false;
 
-			UserRights reqRights = (UserRights)Enum.Parse(typeof(UserRights), role);
+			UserRights reqRights;
+			if(!Enum.TryParse(role, out reqRights))
+				return false;
 			return logonUser.Rights >= reqRights;
 		}
 

@@ -561,8 +561,9 @@ namespace TellaLin.Dao.TimeEntries
 
         public static int CalculateDays(ITimeEntry entry)
         {
-            int days = (entry.LogoffTime.Date - entry.LogonTime.Date).Days + 1;
-            if (entry.LogoffTime.Hour == 0 && entry.LogoffTime.Minute == 0 && entry.LogoffTime.Second == 0)
+            DateTime logoffTime = entry.LogoffTime.Equals(DateTime.MinValue) ? DateTime.Now : entry.LogoffTime;
+            int days = (logoffTime.Date - entry.LogonTime.Date).Days + 1;
+            if (logoffTime.Hour == 0 && logoffTime.Minute == 0 && logoffTime.Second == 0)
                 days--;
             return days;
         }

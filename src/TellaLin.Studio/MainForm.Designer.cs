@@ -166,7 +166,7 @@ namespace TellaLin.Studio {
       // lblTitleText
       // 
       this.lblTitleText.AutoSize = true;
-      this.controlState.SetControlKey(this.lblTitleText, "lblPassword");
+      this.controlState.SetControlKey(this.lblTitleText, "lblTitleText");
       this.lblTitleText.Location = new System.Drawing.Point(24, 25);
       this.lblTitleText.Name = "lblTitleText";
       this.lblTitleText.Size = new System.Drawing.Size(27, 13);

@@ -250,7 +250,10 @@ namespace TellaLin.Studio {
           return;
 
         this.txtStudioBackground.Text = tpStudioSettings.TpStudioWindowBackground = fileDialog.FileName;
+        Image previous = this.picStudioBackground.Image;
         this.picStudioBackground.Image = Image.FromFile(tpStudioSettings.TpStudioWindowBackground);
+        if (previous != null)
+          previous.Dispose();
 
         SettingsChanged = true;
       } catch (Exception ex) {
@@ -267,7 +270,10 @@ namespace TellaLin.Studio {
           return;
 
         this.txtProjectBackground.Text = tpStudioSettings.TpProjectWindowBackground = fileDialog.FileName;
+        Image previous = this.picProjectBackground.Image;
         this.picProjectBackground.Image = Image.FromFile(tpStudioSettings.TpProjectWindowBackground);
+        if (previous != null)
+          previous.Dispose();
 
         SettingsChanged = true;
       } catch (Exception ex) {

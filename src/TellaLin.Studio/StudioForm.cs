@@ -56,6 +56,12 @@ namespace TellaLin.Studio {
       }
     }
 
+    protected override void Dispose(bool disposing) {
+      if (disposing && BackgroundImage != null)
+        BackgroundImage.Dispose();
+      base.Dispose(disposing);
+    }
+
     protected override void OnFormClosing(FormClosingEventArgs e) {
       base.OnFormClosing(e);
       if (!string.IsNullOrEmpty(settings.PasswordForClosing) && AskClosingPassword() != settings.PasswordForClosing)

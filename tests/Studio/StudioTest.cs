@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using TellaLin.ClientFacade;
@@ -172,10 +175,14 @@ namespace TellaLin.Tests.Studio
         settings.PasswordForClosing = "close";
         settings.TpStudioWindowFullScreen = false;
         settings.TpStudioWindowSizeable = false;
+        settings.TpStudioWindowBackground = Path.Combine(Path.GetTempPath(), "studio-background.jpg");
+        new Bitmap(4, 4).Save(settings.TpStudioWindowBackground, ImageFormat.Jpeg);
         ClientFactory.TpClientGuiProvider.SaveRegTpStudioSettings(settings);
 
+        Image background;
         using (StudioForm studio = new StudioForm(db.Connection)) {
           studio.Show();
+          background = studio.BackgroundImage;
           Assert.Equal("Time office", Dialogs.All<Label>(studio)[0].Text);
           ListBox users = Dialogs.All<ListBox>(studio)[0];
           Assert.Equal(new[] { "Eva Schulz (eva)", TestDatabase.AdminName + " (" + TestDatabase.AdminName + ")" }, new[] { users.Items[0].ToString(), users.Items[1].ToString() });
@@ -192,6 +199,8 @@ namespace TellaLin.Tests.Studio
           studio.Close();
           Assert.False(studio.Visible);
         }
+        Assert.Throws<ArgumentException>(() => background.Width);
+        File.Delete(settings.TpStudioWindowBackground);
       }
     }
   }

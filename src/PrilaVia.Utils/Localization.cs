@@ -36,13 +36,14 @@ namespace PrilaVia.Utils
     private Dictionary<string, string> Texts {
       get {
         if (texts == null) {
-          texts = new Dictionary<string, string>();
+          Dictionary<string, string> loaded = new Dictionary<string, string>();
           string file = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), Path.Combine("Locale", "Strings.xml"));
           XmlDocument document = new XmlDocument();
           document.Load(file);
           foreach (XmlElement element in document.DocumentElement.GetElementsByTagName("String")) {
-            texts[element.GetAttribute("Key")] = element.InnerText;
+            loaded[element.GetAttribute("Key")] = element.InnerText;
           }
+          texts = loaded;
         }
         return texts;
       }

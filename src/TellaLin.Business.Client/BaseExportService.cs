@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using TellaLin.Dao.Settings;
@@ -110,7 +111,7 @@ namespace TellaLin.Business.Client
                 if (asCSV)
                 {
                     sb.Append("\"");
-                    sb.Append(value);
+                    sb.Append(value.Replace("\"", "\"\""));
                     sb.Append("\"");
                 }
                 else
@@ -139,7 +140,7 @@ namespace TellaLin.Business.Client
                 string value;
                 if (l != null)
                 {
-                    value = l.Replace("\r", "<br>");
+                    value = WebUtility.HtmlEncode(l).Replace("\r", "<br>");
                 }
                 else
                 {

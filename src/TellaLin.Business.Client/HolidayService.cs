@@ -121,12 +121,12 @@ namespace TellaLin.Business.Client
         private static List<ICountry> LoadFromXML(string xmlFile)
         {
             IObjectFactory factory = new UniversalFactory();
-            ObjectMapper objectMapper = new ObjectMapper(factory, new XmlPersister("Holiday", xmlFile));
-
-            List<ICountry> countryCollection = new List<ICountry>(new ListAdapter<ICountry>(
-                                                                     objectMapper.Select(typeof(Country), null)));
-            objectMapper.Dispose();
-            return countryCollection;
+            using (ObjectMapper objectMapper = new ObjectMapper(factory, new XmlPersister("Holiday", xmlFile)))
+            {
+                List<ICountry> countryCollection = new List<ICountry>(new ListAdapter<ICountry>(
+                                                                         objectMapper.Select(typeof(Country), null)));
+                return countryCollection;
+            }
         }
 
         /// <summary>

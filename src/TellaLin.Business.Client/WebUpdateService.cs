@@ -68,8 +68,8 @@ namespace TellaLin.Business.Client {
         }
 
         public string DownloadWebUpdate(WebUpdateInfo updateInfo, DownloadProgressChangedEventHandler downloadProgress, AsyncCompletedEventHandler downloadCompleted, out PrilaVia.Utils.Action cancelDownload) {
-            LogService.LogMethodInvocation(GetType(), "DownloadWebUpdate", updateInfo.DownloadUrl);
             IsNotNull(updateInfo, "The updateInfo object is null");
+            LogService.LogMethodInvocation(GetType(), "DownloadWebUpdate", updateInfo.DownloadUrl);
             string fileName = Path.Combine(Path.GetTempPath(), Path.GetFileName(updateInfo.DownloadUrl));
             var regWebUpdate = new RegWebUpdate();
 

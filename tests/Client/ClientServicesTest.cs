@@ -41,15 +41,16 @@ namespace TellaLin.Tests.Client
 
     [Fact]
     public void UsersAreExportedWithEnglishHeaders() {
-      UserStub user = new UserStub { LogonName = "anna", UserName = "Anna Berg", Rights = UserRights.Admin, SelfEmployed = true, PreviousOvertime = 2.5, Md5PassHash = "x" };
+      UserStub user = new UserStub { LogonName = "anna", UserName = "Anna \"Bee\" <Berg>", Rights = UserRights.Admin, SelfEmployed = true, PreviousOvertime = 2.5, Md5PassHash = "x" };
       List<UserColumn> columns = new List<UserColumn> { UserColumn.Name, UserColumn.FullName, UserColumn.Password, UserColumn.Rights, UserColumn.SelfEmployed, UserColumn.OvtPaid, UserColumn.PreviousOvertime };
       IDataObject data = new UserExportService().CreateClipboardData(columns, new List<IUser> { user }, ViewingSystem.System100, ClipboardCommand.Copy);
 
       string[] csv = ((string)data.GetData(DataFormats.CommaSeparatedValue)).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
       Assert.Equal("Logon name;Full name;Password;Rights;Self-employed;Overtime paid;Previous overtime", csv[0]);
-      Assert.Equal("\"anna\";\"Anna Berg\";\"*****\";\"Administrator\";\"Yes\";\"No\";\"" + 2.5.ToString("0.00") + "\"", csv[1]);
+      Assert.Equal("\"anna\";\"Anna \"\"Bee\"\" <Berg>\";\"*****\";\"Administrator\";\"Yes\";\"No\";\"" + 2.5.ToString("0.00") + "\"", csv[1]);
       Assert.StartsWith("Logon name\tFull name", (string)data.GetData(DataFormats.Text));
       Assert.Contains("<th>Rights</th>", (string)data.GetData(DataFormats.Html));
+      Assert.Contains("<td>Anna &quot;Bee&quot; &lt;Berg&gt;</td>", (string)data.GetData(DataFormats.Html));
       Assert.Equal(ClipboardCommand.Copy, data.GetData(typeof(ClipboardCommand)));
     }
 

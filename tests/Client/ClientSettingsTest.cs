@@ -22,8 +22,9 @@ namespace TellaLin.Tests.Client
       TpClientGuiProvider provider = new TpClientGuiProvider();
       IRegTpStudioSettings settings = provider.LoadRegTpStudioSettings();
       settings.TitleText = "Time office";
-      settings.TitleFont = new Font("Verdana", 20, FontStyle.Italic);
+      settings.TitleFont = new Font("Verdana", 20.5f, FontStyle.Italic);
       settings.TextFontColor = Color.DarkBlue;
+      settings.InfoFontColor = Color.FromArgb(18, 52, 86);
       settings.TpStudioWindowSize = new Size(800, 600);
       settings.TpStudioWindowFullScreen = true;
       settings.PasswordForClosing = "close";
@@ -31,9 +32,10 @@ namespace TellaLin.Tests.Client
 
       IRegTpStudioSettings read = provider.LoadRegTpStudioSettings();
       Assert.Equal("Time office", read.TitleText);
-      Assert.Equal(20, (int)read.TitleFont.SizeInPoints);
+      Assert.Equal(20.5f, read.TitleFont.SizeInPoints);
       Assert.Equal(FontStyle.Italic, read.TitleFont.Style);
       Assert.Equal(Color.DarkBlue.Name, read.TextFontColor.Name);
+      Assert.Equal(Color.FromArgb(18, 52, 86).ToArgb(), read.InfoFontColor.ToArgb());
       Assert.Equal(new Size(800, 600), read.TpStudioWindowSize);
       Assert.True(read.TpStudioWindowFullScreen);
       Assert.Equal("close", read.PasswordForClosing);
@@ -74,8 +76,12 @@ namespace TellaLin.Tests.Client
       using (Form form = new Form { StartPosition = FormStartPosition.Manual, Left = 40, Top = 50, Width = 300, Height = 200 }) {
         provider.SaveFormPositioning(form);
       }
+      using (Form form = new Form { WindowState = FormWindowState.Minimized }) {
+        provider.SaveFormPositioning(form);
+      }
       using (Form form = new Form { StartPosition = FormStartPosition.Manual }) {
         provider.RestoreFormPositioning(form);
+        Assert.Equal(FormWindowState.Normal, form.WindowState);
         Assert.Equal(40, form.Left);
         Assert.Equal(50, form.Top);
         Assert.Equal(300, form.Width);

@@ -93,6 +93,8 @@ namespace TellaLin.Tests.Flow
           Assert.Contains("404", dialogs.Messages[1]);
           Assert.False(download.CurrentStep.CanFinishAssistent);
         }
+        PrilaVia.Utils.Action cancel;
+        Assert.Throws<ArgumentNullException>(() => new TellaLin.Business.Client.WebUpdateService().DownloadWebUpdate(null, null, null, out cancel));
         listener.Stop();
       }
     }

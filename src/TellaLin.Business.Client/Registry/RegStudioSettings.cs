@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using TellaLin.UIDataModel.Settings;
 
 namespace TellaLin.Business.Client.Registry
@@ -37,7 +38,9 @@ namespace TellaLin.Business.Client.Registry
         private Font GetFont(string key, string defaultFont, int defaultSize, FontStyle defaultStyle)
         {
             string font = GetString(key + "Familiy", defaultFont);
-            int size = GetInteger(key + "Size", defaultSize);
+            float size;
+            if (!float.TryParse(GetString(key + "Size"), NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+                size = defaultSize;
             int style = GetInteger(key + "Style", (int)defaultStyle);
             return new Font(font, size, (FontStyle)style);
         }
@@ -45,9 +48,16 @@ namespace TellaLin.Business.Client.Registry
         private void SetFont(string key, Font font)
         {
             WriteString(key + "Familiy", font.FontFamily.Name);
-            SetInteger(key + "Size", (int)font.SizeInPoints);
+            WriteString(key + "Size", font.SizeInPoints.ToString(CultureInfo.InvariantCulture));
             SetInteger(key + "Style", (int)font.Style);
         }		
+
+        private Color GetColor(string key)
+        {
+            string name = GetString(key, Color.Black.Name);
+            int argb;
+            return int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb) ? Color.FromArgb(argb) : Color.FromName(name);
+        }
 
 		protected void ReadEntries()
         {
@@ -58,10 +68,10 @@ namespace TellaLin.Business.Client.Registry
             SubTitleFont = GetFont("SubTitleFont", "Verdana", 16, FontStyle.Bold);
             InfoFont = GetFont("InfoFont", "Verdana", 10, FontStyle.Bold);
             TextFont = GetFont("TextFont", "Verdana", 12, FontStyle.Regular);
-            TitleFontColor = Color.FromName(GetString("TitleFontColor", Color.Black.Name));
-            SubTitleFontColor = Color.FromName(GetString("SubTitleFontColor", Color.Black.Name));
-            InfoFontColor = Color.FromName(GetString("InfoFontColor", Color.Black.Name));
-            TextFontColor = Color.FromName(GetString("TextFontColor", Color.Black.Name));
+            TitleFontColor = GetColor("TitleFontColor");
+            SubTitleFontColor = GetColor("SubTitleFontColor");
+            InfoFontColor = GetColor("InfoFontColor");
+            TextFontColor = GetColor("TextFontColor");
             
             int width = GetInteger("TpStudioWindowWidth", 910);
             int height = GetInteger("TpStudioWindowHeight", 640);

@@ -137,7 +137,7 @@ namespace TellaLin.Business.Client.Registry
         public void WriteEntries()
         {
             SetInteger(FormBorderStyle, (int)registeredForm.FormBorderStyle);
-            SetInteger(WindowState, (int)registeredForm.WindowState);
+            SetInteger(WindowState, (int)(registeredForm.WindowState == FormWindowState.Minimized ? FormWindowState.Normal : registeredForm.WindowState));
             if(registeredForm.WindowState==FormWindowState.Normal)
             {
                 SetInteger(Left, registeredForm.Left);

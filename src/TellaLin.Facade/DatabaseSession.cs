@@ -76,9 +76,12 @@ namespace TellaLin.Facade
         }
         logicalTransactions.Remove(c.ConnectionString);
       }
-      session.transaction.Commit();
-      session.transaction = null;
-      session.Dispose();
+      try {
+        session.transaction.Commit();
+      } finally {
+        session.transaction = null;
+        session.Dispose();
+      }
     }
 
     public static void RollbackLogicalTransaction(ITellaLinConnection c) {

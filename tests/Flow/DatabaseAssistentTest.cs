@@ -57,7 +57,8 @@ namespace TellaLin.Tests.Flow
           File.Delete(connection.DatabaseFile);
         }
       } finally {
-        File.Copy(holidays + ".bak", holidays, true);
+        File.Delete(holidays);
+        File.Move(holidays + ".bak", holidays);
       }
     }
 

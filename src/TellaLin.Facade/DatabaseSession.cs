@@ -91,7 +91,7 @@ namespace TellaLin.Facade
           return;
         }
       }
-      session.transaction.Rollback();
+      // closing the connection rolls its open transaction back
       session.transaction = null;
       session.Dispose();
     }

@@ -69,12 +69,9 @@ namespace TellaLin.Facade
     }
 
     public static void CommitLogicalTransaction(ITellaLinConnection c) {
-      DatabaseSession session;
-      lock (logicalTransactions) {
-        if (!logicalTransactions.TryGetValue(c.ConnectionString, out session)) {
-          return;
-        }
-        logicalTransactions.Remove(c.ConnectionString);
+      DatabaseSession session = TakeLogicalTransaction(c);
+      if (session == null) {
+        return;
       }
       try {
         session.transaction.Commit();
@@ -85,15 +82,25 @@ namespace TellaLin.Facade
     }
 
     public static void RollbackLogicalTransaction(ITellaLinConnection c) {
+      DatabaseSession session = TakeLogicalTransaction(c);
+      if (session != null) {
+        // closing the connection rolls its open transaction back
+        session.transaction = null;
+        session.Dispose();
+      }
+    }
+
+    /// <summary>
+    /// Removes the shared session of the database's logical transaction and returns it, or null when none is open.
+    /// </summary>
+    private static DatabaseSession TakeLogicalTransaction(ITellaLinConnection c) {
       DatabaseSession session;
       lock (logicalTransactions) {
-        if (!logicalTransactions.TryGetValue(c.ConnectionString, out session) || !logicalTransactions.Remove(c.ConnectionString)) {
-          return;
+        if (logicalTransactions.TryGetValue(c.ConnectionString, out session)) {
+          logicalTransactions.Remove(c.ConnectionString);
         }
       }
-      // closing the connection rolls its open transaction back
-      session.transaction = null;
-      session.Dispose();
+      return session;
     }
 
     public int Execute(string sql, params object[] args) {
